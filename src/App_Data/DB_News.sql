@@ -1,0 +1,2 @@
+-- 文章（由商城其它部分管理）
+CREATE TABLE DB_News (newsid INTEGER PRIMARY KEY, newsname TEXT NOT NULL DEFAULT '', visible BOOLEAN NOT NULL DEFAULT 1, languages INTEGER NOT NULL DEFAULT 1);

@@ -1,0 +1,2 @@
+-- 商品的其它关联行，删除商品时一并清理
+CREATE TABLE DB_sale (saleid INTEGER PRIMARY KEY, proid INTEGER NOT NULL DEFAULT 0);
