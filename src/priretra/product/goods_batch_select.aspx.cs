@@ -164,7 +164,7 @@ public partial class priretra_product_goods_batch_select : System.Web.UI.Page
     }
     public string turn(string str)
     {
-        str = str.Replace("\n", ",");
+        str = str.Replace("\r", "").Replace("\n", "','");
         return str;
     }
     protected void ImageButton1_Click1(object sender, ImageClickEventArgs e)

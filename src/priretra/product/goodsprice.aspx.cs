@@ -80,7 +80,7 @@ public partial class priretra_product_goodsprice : System.Web.UI.Page
             {
                 foreach (DataRow dr1 in dt1.Rows)
                 {
-                pronames = pronames + "<td><input id='price" + dr1["rankid"].ToString() + "_" + dr["proid"].ToString() + "' name='price" + dr1["rankid"].ToString() + "_" + dr["proid"].ToString() + "' onkeyup='pricenum(proprice5_" + dr["proid"].ToString() + ",this,pricevalue" + dr1["rankid"].ToString() + "_" + dr["proid"].ToString() + ")' value='" + dr1["price1"].ToString() + "' size=1 />% <font color=#666666>(<span id=pricevalue" + dr1["rankid"].ToString() + "_" + dr["proid"].ToString() + ">" + dr1["DB_Memberprice.price"].ToString() + "</span>)</font></td>";
+                pronames = pronames + "<td><input id='price" + dr1["rankid"].ToString() + "_" + dr["proid"].ToString() + "' name='price" + dr1["rankid"].ToString() + "_" + dr["proid"].ToString() + "' onkeyup='pricenum(proprice5_" + dr["proid"].ToString() + ",this,pricevalue" + dr1["rankid"].ToString() + "_" + dr["proid"].ToString() + ")' value='" + dr1["price1"].ToString() + "' size=1 />% <font color=#666666>(<span id=pricevalue" + dr1["rankid"].ToString() + "_" + dr["proid"].ToString() + ">" + dr1["price"].ToString() + "</span>)</font></td>";
 
                 }
             }
