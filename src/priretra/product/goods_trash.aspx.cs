@@ -127,7 +127,7 @@ public partial class priretra_product_goods_trash : System.Web.UI.Page//服务�
                 if (e.Row.RowType == DataControlRowType.DataRow)
                 {
 
-                    link1.NavigateUrl = fun.geturl1("") + "?categoryid=" + re.webinfo2("", e.Row.Cells[5].Text, info.languages(""))+"&typeid="+e.Row.Cells[5].Text+"&pid=" + e.Row.Cells[4].Text;
+                    link1.NavigateUrl = fun.geturl1("") + "products_details.aspx?categoryid=" + re.webinfo2("", e.Row.Cells[5].Text, info.languages(""))+"&typeid="+e.Row.Cells[5].Text+"&pid=" + e.Row.Cells[4].Text;
                     e.Row.Cells[1].Width = 180;
                     e.Row.Attributes.Add("onmouseout", "this.style.backgroundColor=\"" + e.Row.Style["BACKGROUND-COLOR"] + "\"");
                     e.Row.Attributes.Add("onmouseover", "this.style.backgroundColor=\"#efefef\"");
