@@ -33,6 +33,7 @@ public partial class priretra_product_brand_add : System.Web.UI.Page
         dt = access.GreatDs(sql).Tables[0];
         pinpainame.Value = dt.Rows[0]["pinpainame"].ToString();
         pinpaiurl.Value = dt.Rows[0]["pinpaiurl"].ToString();
+        pinpaiorder.Value = dt.Rows[0]["pinpaiorder"].ToString();
         pinpailogo.Text = dt.Rows[0]["pinpailogo"].ToString();
         pinpaicontent.Text = dt.Rows[0]["pinpaicontent"].ToString().Replace("<br/>", "\n");
         CheckBox1.Checked = (bool)dt.Rows[0]["visible"];

@@ -36,7 +36,7 @@ public partial class priretra_product_goods_type_add : System.Web.UI.Page
         {
             if (Request.QueryString["action"].ToString() == "del")
             {
-                string sqlc = "delete from DB_Shuxinvalue where shuxinvalueid=" + SqlNumber(Request.QueryString["sid"].ToString()) + "";
+                string sqlc = "delete from DB_Shuxinvalue where shuxinvalueid=" + SqlNumber(Request.QueryString["shuxinvalueid"]) + "";
                 access.DoSql(sqlc);
 
             }
