@@ -58,7 +58,8 @@ class Form(HTMLParser):
         elif tag == "option":
             self._option = None
         elif tag == "textarea" and self._textarea:
-            self.fields.append(tuple(self._textarea))
+            name, text = self._textarea
+            self.fields.append((name, re.sub(r"^\r?\n", "", text)))  # the first line break goes, as in browsers
             self._textarea = None
 
     def _end_select(self):
