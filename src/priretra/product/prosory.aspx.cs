@@ -352,7 +352,7 @@ public class priretra_product_prosory : System.Web.UI.Page, System.Web.SessionSt
             System.Web.UI.WebControls.HyperLink link = (System.Web.UI.WebControls.HyperLink)e.Row.FindControl("HyperLink1");
             if (checkBox != null) {
                 if (e.Row.RowType == System.Web.UI.WebControls.DataControlRowType.DataRow) {
-                    link.NavigateUrl = fun.geturl1("") + "products_details.aspx?categoryid=" + re.webinfo2("", e.Row.Cells[8].Text, info.languages("")) + "&typeid=" + e.Row.Cells[8].Text + "&pid=" + e.Row.Cells[7].Text;
+                    link.NavigateUrl = fun.geturl1("") + "products_details.aspx?categoryid=" + re.webinfo2("", e.Row.Cells[9].Text, info.languages("")) + "&typeid=" + e.Row.Cells[9].Text + "&pid=" + e.Row.Cells[8].Text;
                     e.Row.Cells[1].Width = 150;
                     if (e.Row.Cells[5].Text == "True") {
                         e.Row.Cells[5].Text = "<a href=prosory.aspx?action=yes1&amp;pid=" + e.Row.Cells[8].Text + "><img src='../images/yes.gif' border='0' /></a>";

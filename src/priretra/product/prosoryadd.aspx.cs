@@ -159,6 +159,10 @@ public partial class priretra_product_prosoryadd : System.Web.UI.Page
     #region 添加大图小图
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Request.QueryString["pid"] != null)
+        {
+            upbind();
+        }
         #region 图片上传注册
         string gettype;
         upload up = new upload();
@@ -170,31 +174,27 @@ public partial class priretra_product_prosoryadd : System.Web.UI.Page
             imageName = up.s;
             string strpath = Server.MapPath("../../uploadfile/product");
             //图片原地址
-            image = System.Drawing.Image.FromFile(strpath + "\\" + imageName);
+            image = System.Drawing.Image.FromFile(strpath + "/" + imageName);
             if (Convert.ToInt32(info.info1("", "shopwidth")) > 0 && Convert.ToInt32(info.info1("", "shopheight")) > 0)
             {
-                MakeThumbnail(strpath + "\\" + imageName, strpath + "\\small" + imageName, Convert.ToInt32(info.info1("", "shopwidth")), Convert.ToInt32(info.info1("", "shopheight")), "HW");
+                MakeThumbnail(strpath + "/" + imageName, strpath + "/small" + imageName, Convert.ToInt32(info.info1("", "shopwidth")), Convert.ToInt32(info.info1("", "shopheight")), "HW");
             }
             else if (Convert.ToInt32(info.info1("", "shopwidth")) > 0 && Convert.ToInt32(info.info1("", "shopheight")) == 0)
             {
-                MakeThumbnail(strpath + "\\" + imageName, strpath + "\\small" + imageName, Convert.ToInt32(info.info1("", "shopwidth")), 120, "W");
+                MakeThumbnail(strpath + "/" + imageName, strpath + "/small" + imageName, Convert.ToInt32(info.info1("", "shopwidth")), 120, "W");
             }
             else if (Convert.ToInt32(info.info1("", "shopwidth")) == 0 && Convert.ToInt32(info.info1("", "shopheight")) > 0)
             {
-                MakeThumbnail(strpath + "\\" + imageName, strpath + "\\small" + imageName, 120, Convert.ToInt32(info.info1("", "shopheight")), "H");
+                MakeThumbnail(strpath + "/" + imageName, strpath + "/small" + imageName, 120, Convert.ToInt32(info.info1("", "shopheight")), "H");
             }
             else
             {
-                MakeThumbnail(strpath + "\\" + imageName, strpath + "\\small" + imageName, 120, 120, "HW");
+                MakeThumbnail(strpath + "/" + imageName, strpath + "/small" + imageName, 120, 120, "HW");
             }
             smallpic.Text = "small" + imageName;
             image.Dispose();
         }
         #endregion
-        if (Request.QueryString["pid"] != null)
-        {
-            upbind();
-        }
     }
     /// <summary>
     /// 图片尺寸调整方法  图片，缩略图存放地址，宽度，高度，调整方式
@@ -283,6 +283,7 @@ public partial class priretra_product_prosoryadd : System.Web.UI.Page
 
     protected void Button2_Click(object sender, EventArgs e)
     {
+        if (Request.QueryString["pid"] != null) { upbind(); }
         #region 图片上传注册
         string gettype;
         upload up = new upload();
