@@ -197,21 +197,21 @@ public partial class priretra_product_goods_add05 : System.Web.UI.Page
             string zuixin;
             for(int i=0;i<lbRight.Items.Count;i++){
                 zuixin = lbRight.Items[i].Text;
-                Arrays = zuixin.Split('-');
+                Arrays = new string[] { zuixin.Substring(0, zuixin.LastIndexOf("-[")), zuixin.Substring(zuixin.LastIndexOf("-[") + 1) };
                 string proids = ToId(lbRight.Items[i].Value.ToString());
                 chaxun = "Select * From DB_Proxian Where ((proid =" + Request.QueryString["pid"].ToString() + " and proids=" + proids + ") or (proid =" + proids + " and proids=" + Request.QueryString["pid"].ToString() + "))";
                 ds = new DataTable();
                 ds = access.GreatDs(chaxun).Tables[0];
                 if (ds.Rows.Count > 0)
                 {
-                        Sqlstr = "delete from DB_Proxian where proxianid=" + ds.Rows[0]["proxianid"].ToString() + "";
+                        Sqlstr = "delete from DB_Proxian Where ((proid =" + Request.QueryString["pid"].ToString() + " and proids=" + proids + ") or (proid =" + proids + " and proids=" + Request.QueryString["pid"].ToString() + "))";
                         access.DoSql(Sqlstr);
                 }
                 if (Arrays[1].ToString().Trim() == "[双向关联]")
                 {
                     Sqlstr = "insert into DB_Proxian (proid,proids,pronames,lian) values (" + Request.QueryString["pid"].ToString() + "," + proids + ",'" + Arrays[0].ToString().Replace("'", "''") + "',1)";
                     access.DoSql(Sqlstr);
-                    Sqlstr = "insert into DB_Proxian (proid,proids,pronames,lian) values (" + proids + "," + Request.QueryString["pid"].ToString() + ",'" + Arrays[0].ToString().Replace("'", "''") + "',1)";
+                    Sqlstr = "insert into DB_Proxian (proid,proids,pronames,lian) select " + proids + "," + Request.QueryString["pid"].ToString() + ",proname,1 from DB_Shoppro where proid=" + Request.QueryString["pid"].ToString() + "";
                     access.DoSql(Sqlstr);
                 }
                 else
