@@ -190,7 +190,7 @@ public partial class priretra_goods_add : System.Web.UI.Page
             //自动生成缩略图
             imageName = up.s;
             string newpath = Server.MapPath("../../uploadfile/product");
-            image = System.Drawing.Image.FromFile(newpath + "\\" + imageName);
+            image = System.Drawing.Image.FromFile(newpath + "/" + imageName);
             if (Convert.ToInt32(info.info1("", "shopwidth")) > 0 && Convert.ToInt32(info.info1("", "shopheight")) > 0)
             {
                 MakeThumbnail(newpath + "\\" + imageName, newpath + "\\small" + imageName, Convert.ToInt32(info.info1("", "shopwidth")), Convert.ToInt32(info.info1("", "shopheight")), "HW");
@@ -217,6 +217,7 @@ public partial class priretra_goods_add : System.Web.UI.Page
 
     public static void MakeThumbnail(string originalImagePath, string thumbnailPath, int width, int height, string mode)
     {
+        originalImagePath = originalImagePath.Replace("\\", "/"); thumbnailPath = thumbnailPath.Replace("\\", "/");//Mono 的 GDI+ (libgdiplus) 不按 MONO_IOMAP 转换 "\\"
         System.Drawing.Image originalImage = System.Drawing.Image.FromFile(originalImagePath);
 
         int towidth = width;

@@ -141,6 +141,7 @@ public partial class priretra_product_goods_add04 : System.Web.UI.Page
                 Response.End();
 
             }
+            Response.Write(error.ToString());
 
         }
     }

@@ -77,6 +77,7 @@ public partial class priretra_product_goods_add08 : System.Web.UI.Page
             foreach (DataRow drp in dtp.Rows)
             {
                String sqlvalue= "select * from DB_Shuxinvalue where shuxinid=" + drp["shuxinid"].ToString() + "";
+               drp["shuxinid"] = i;//单选框按第几个属性命名为 parameter_1..7，与保存时读取的名称一致
                DataTable dtvalue = access.GreatDs(sqlvalue).Tables[0];
                if (dtvalue.Rows.Count > 0)
                {
@@ -176,7 +177,7 @@ public partial class priretra_product_goods_add08 : System.Web.UI.Page
         {
             String sql = "update DB_Shoppro set parameter_1=" + SqlNumber(Request.Form["parameter_1"]) + ",parameter_2=" + SqlNumber(Request.Form["parameter_2"]) + ",parameter_3=" + SqlNumber(Request.Form["parameter_3"]) + ",parameter_4=" + SqlNumber(Request.Form["parameter_4"]) + ",parameter_5=" + SqlNumber(Request.Form["parameter_5"]) + ",parameter_6=" + SqlNumber(Request.Form["parameter_6"]) + ",parameter_7=" + SqlNumber(Request.Form["parameter_7"]) + ",para_1=" + SqlNumber(Request.Form["para_1"]) + ",para_2=" + SqlNumber(Request.Form["para_2"]) + ",para_3=" + SqlNumber(Request.Form["para_3"]) + ",para_4=" + SqlNumber(Request.Form["para_4"]) + ",para_5=" + SqlNumber(Request.Form["para_5"]) + ",para_6=" + SqlNumber(Request.Form["para_6"]) + ",para_7=" + SqlNumber(Request.Form["para_7"]) + ",para_8=" + SqlNumber(Request.Form["para_8"]) + ",para_9=" + SqlNumber(Request.Form["para_9"]) + ",para_01='" + SqlText(Request.Form["para_01"]) + "',para_02='" + SqlText(Request.Form["para_02"]) + "',para_03='" + SqlText(Request.Form["para_03"]) + "',para_04='" + SqlText(Request.Form["para_04"]) + "',para_05='" + SqlText(Request.Form["para_05"]) + "',para_06='" + SqlText(Request.Form["para_06"]) + "',para_07='" + SqlText(Request.Form["para_07"]) + "',para_08='" + SqlText(Request.Form["para_08"]) + "',para_09='" + SqlText(Request.Form["para_09"]) + "' where proid=" + SqlInt(Request.QueryString["pid"])+"";
             access.DoSql(sql);
-            Response.Write("<script language='javascript'>alert('更新成功');window.location.href='goods_add03.aspx?pid="+HttpUtility.UrlEncode(Request.QueryString["pid"])+"';</script>"); Response.End();
+            Response.Write("<script language='javascript'>alert('更新成功');window.location.href='goods_add08.aspx?pid="+HttpUtility.UrlEncode(Request.QueryString["pid"])+"';</script>"); Response.End();
 
 
             
