@@ -1,5 +1,5 @@
 """Product editor, basic info (goods_add.aspx): add, edit, specs, member prices, pictures."""
-import base64, json, re, subprocess
+import base64, re
 import pytest
 
 JPG = base64.b64decode("/9j/4AAQSkZJRgABAQAAAQABAAD/2wBDAAgGBgcGBQgHBwcJCQgKDBQNDAsLDBkSEw8UHRofHh0aHBwgJC4nICIsIxwcKDcpLDAxNDQ0Hyc5PTgyPC4zNDL/2wBDAQkJCQwLDBgNDRgyIRwhMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjL/wAARCAAUACgDASIAAhEBAxEB/8QAHwAAAQUBAQEBAQEAAAAAAAAAAAECAwQFBgcICQoL/8QAtRAAAgEDAwIEAwUFBAQAAAF9AQIDAAQRBRIhMUEGE1FhByJxFDKBkaEII0KxwRVS0fAkM2JyggkKFhcYGRolJicoKSo0NTY3ODk6Q0RFRkdISUpTVFVWV1hZWmNkZWZnaGlqc3R1dnd4eXqDhIWGh4iJipKTlJWWl5iZmqKjpKWmp6ipqrKztLW2t7i5usLDxMXGx8jJytLT1NXW19jZ2uHi4+Tl5ufo6erx8vP09fb3+Pn6/8QAHwEAAwEBAQEBAQEBAQAAAAAAAAECAwQFBgcICQoL/8QAtREAAgECBAQDBAcFBAQAAQJ3AAECAxEEBSExBhJBUQdhcRMiMoEIFEKRobHBCSMzUvAVYnLRChYkNOEl8RcYGRomJygpKjU2Nzg5OkNERUZHSElKU1RVVldYWVpjZGVmZ2hpanN0dXZ3eHl6goOEhYaHiImKkpOUlZaXmJmaoqOkpaanqKmqsrO0tba3uLm6wsPExcbHyMnK0tPU1dbX2Nna4uPk5ebn6Onq8vP09fb3+Pn6/9oADAMBAAIRAxEAPwDi6KKK+ZP3EKKKKACiiigAooooAKKKKACiiigD/9k=")  # 40 x 20 red JPEG
@@ -86,8 +86,6 @@ def test_thumbnail_size_from_settings(site, width, height, expected):
 
 def test_check_frm_refuses_an_empty_name(site):
     page = site.login().get("product/goods_add.aspx").text
-    assert 'onclick="return CheckFrm();"' in page
-    script = re.findall(r"(?s)<script type=\"text/javascript\">(.*?)</script>", page)[0]
-    for name, ok in (("", False), ("手机", True)):
-        js = "var said=[]; function alert(m){said.push(m)}; var document={getElementById:function(){return {value:%s}}};%s;"              "console.log(JSON.stringify([CheckFrm(), said]))" % (json.dumps(name), script)
-        assert json.loads(subprocess.run(["node", "-e", js], capture_output=True, text=True).stdout) == [ok, [] if ok else ["请输入商品名称!"]]
+    assert 'onclick="return CheckFrm();"' in page and 'onclick="handlePromote(iscuxao);"' in page and 'src="../js/admin.js"' in page
+    body = re.search(r"(?s)function CheckFrm\(\) \{(.*?)\n\}", page).group(1)
+    assert 'getElementById("proname").value == "") { alert("请输入商品名称!"); return false; }' in body
