@@ -177,19 +177,19 @@ public partial class priretra_product_prosoryadd : System.Web.UI.Page
             image = System.Drawing.Image.FromFile(strpath + "/" + imageName);
             if (Convert.ToInt32(info.info1("", "shopwidth")) > 0 && Convert.ToInt32(info.info1("", "shopheight")) > 0)
             {
-                MakeThumbnail(strpath + "/" + imageName, strpath + "/small" + imageName, Convert.ToInt32(info.info1("", "shopwidth")), Convert.ToInt32(info.info1("", "shopheight")), "HW");
+                MakeThumbnail(strpath + "\\" + imageName, strpath + "\\small" + imageName, Convert.ToInt32(info.info1("", "shopwidth")), Convert.ToInt32(info.info1("", "shopheight")), "HW");
             }
             else if (Convert.ToInt32(info.info1("", "shopwidth")) > 0 && Convert.ToInt32(info.info1("", "shopheight")) == 0)
             {
-                MakeThumbnail(strpath + "/" + imageName, strpath + "/small" + imageName, Convert.ToInt32(info.info1("", "shopwidth")), 120, "W");
+                MakeThumbnail(strpath + "\\" + imageName, strpath + "\\small" + imageName, Convert.ToInt32(info.info1("", "shopwidth")), 120, "W");
             }
             else if (Convert.ToInt32(info.info1("", "shopwidth")) == 0 && Convert.ToInt32(info.info1("", "shopheight")) > 0)
             {
-                MakeThumbnail(strpath + "/" + imageName, strpath + "/small" + imageName, 120, Convert.ToInt32(info.info1("", "shopheight")), "H");
+                MakeThumbnail(strpath + "\\" + imageName, strpath + "\\small" + imageName, 120, Convert.ToInt32(info.info1("", "shopheight")), "H");
             }
             else
             {
-                MakeThumbnail(strpath + "/" + imageName, strpath + "/small" + imageName, 120, 120, "HW");
+                MakeThumbnail(strpath + "\\" + imageName, strpath + "\\small" + imageName, 120, 120, "HW");
             }
             smallpic.Text = "small" + imageName;
             image.Dispose();
@@ -201,6 +201,7 @@ public partial class priretra_product_prosoryadd : System.Web.UI.Page
     /// </summary>
     public static void MakeThumbnail(string originalImagePath, string thumbnailPath, int width, int height, string mode)
     {
+        originalImagePath = originalImagePath.Replace("\\", "/"); thumbnailPath = thumbnailPath.Replace("\\", "/");//Mono 的 GDI+ (libgdiplus) 不按 MONO_IOMAP 转换 "\\"
         //实例化图片
         System.Drawing.Image originalImage = System.Drawing.Image.FromFile(originalImagePath);
 
