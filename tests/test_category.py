@@ -1,5 +1,6 @@
 """Sign-in and the category pages (category.aspx, category_add.aspx)."""
 from conftest import Browser, Form
+from test_prices import run_script
 
 JPEG = bytes.fromhex("ffd8ffe000104a46494600010100000100010000ffdb004300" + "08" * 64 + "ffc0000b080001000101011100ffc4001f0000010501010101010100000000000000000102030405060708090a0bffc400b5100002010303020403050504040000017d01020300041105122131410613516107227114328191a1082342b1c11552d1f02433627282090a161718191a25262728292a3435363738393a434445464748494a535455565758595a636465666768696a737475767778797a838485868788898a92939495969798999aa2a3a4a5a6a7a8a9aab2b3b4b5b6b7b8b9bac2c3c4c5c6c7c8c9cad2d3d4d5d6d7d8d9dae1e2e3e4e5e6e7e8e9eaf1f2f3f4f5f6f7f8f9faffda0008010100003f00d2cf20ffd9")
 
@@ -56,6 +57,16 @@ def test_edit_moves_category_and_amounts_follow(site):
     assert site.alerts(r) == ["产品类别修改成功"]
     assert site.db("select parentid, classname, visible from DB_Productclass where classid=?", cid) == [(268, "耳麦", 0)]
     assert site.db("select classid, amount from DB_Productclass where classid in (267, 268)") == [(267, 0), (268, 1)]
+
+
+def test_top_level_category_saved_through_its_edit_page(site):
+    b = site.login()
+    page = b.get("product/category_add.aspx?cid=267")
+    assert '<option selected="selected" value="0">' in page.text and run_script(page, "CheckFrm()", "0") == [True, []]
+    r = b.submit(page, {"classname": "全部商品", "classorder": "3"}, click="ImageButton1")
+    assert site.alerts(r) == ["产品类别修改成功"]
+    assert site.db("select classid, parentid, classname, classorder, amount from DB_Productclass") == \
+        [(267, 0, "全部商品", 3, 0), (268, 0, "配件", 2, 0)]
 
 
 def test_toggle_remove_and_reorder(site):

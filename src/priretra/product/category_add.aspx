@@ -6,10 +6,9 @@
 <meta charset="utf-8" />
 <title>添加商品类别</title>
 <script type="text/javascript">
-// 类别名称必填，所属类别必选，排序须为数字
+// 类别名称必填，排序须为数字（所属类别选“请选择”即顶级类别）
 function CheckFrm() {
     if (document.getElementById("classname").value == "") { alert("请输入类别名称!"); return false; }
-    if (document.getElementById("typeidc").value == "0") { alert("请选择所属类别!"); return false; }
     if (isNaN(parseInt(document.getElementById("classorder").value))) { alert("排序须为数字!"); return false; }
     return true;
 }
