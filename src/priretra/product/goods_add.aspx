@@ -24,9 +24,9 @@ function CheckFrm() {
 <tr><td>商品编号</td><td><input type="text" id="procode" runat="server" /> 不填则自动生成</td></tr>
 <tr id="typecn" runat="server"><td>商品类别</td><td><asp:DropDownList ID="typeid" runat="server"><asp:ListItem Value="0">请选择</asp:ListItem></asp:DropDownList></td></tr>
 <tr><td>品牌</td><td><asp:DropDownList ID="propinpai" runat="server"><asp:ListItem Value="0">请选择</asp:ListItem></asp:DropDownList></td></tr>
-<tr><td>市场价</td><td><input type="text" id="proprice5" runat="server" value="0" /></td></tr>
+<tr><td>进货价</td><td><input type="text" id="proprice5" runat="server" value="0" /></td></tr>
 <tr><td>本店价</td><td><input type="text" id="proprice1" runat="server" value="0" /></td></tr>
-<tr><td>进货价</td><td><input type="text" id="proprice3" runat="server" value="0" /></td></tr>
+<tr><td>市场价</td><td><input type="text" id="proprice3" runat="server" value="0" /></td></tr>
 <tr><td>会员价</td><td><asp:DataList ID="DataList1" runat="server" RepeatLayout="Flow">
 <ItemTemplate><%# Eval("rank") %>：<input type="text" name="proprice2_<%# Eval("rankid") %>" value="<%# Eval("price") %>" /> </ItemTemplate>
 </asp:DataList> 填 -1 则按本店价乘会员折扣计算</td></tr>
