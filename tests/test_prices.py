@@ -37,6 +37,11 @@ def test_percentage_prices_list_and_save(site):
         [(200, 300, 260, 50, 30), (100, 120, 110, 20, 10)]
     assert site.db("select rankid, price, price1 from DB_Memberprice where productid=1 order by rankid") == [(1, 210, 5), (2, 180, -10)]
     assert site.db("select price from DB_Memberprice where productid=2 order by rankid") == [(105,), (95,)]
+    page = b.submit(b.get("product/goodsprice.aspx"), {"typeid": "267"}, click="ImageButton2")
+    r = b.submit(page, {"proname": "2", "proprice5_2": "79.5"}, click="ImageButton1")  # 进货价带小数
+    assert site.alerts(r) == ["修改成功！"]
+    assert site.db("select proprice5, proprice3, proprice1 from DB_Shoppro where proid=2") == [(79.5, 95, 87)]
+    assert site.db("select price from DB_Memberprice where productid=2 order by rankid") == [(83,), (76,)]
 
 
 def test_percentage_prices_all_categories_and_nothing_ticked(site):

@@ -108,13 +108,13 @@ public partial class priretra_product_goodsprice : System.Web.UI.Page
               string  names = "" + proname.ToString() + "";
                     long prarr;
                     long prarr1;
-                    long pricey;
+                    double pricey;
                     long pricep;
                     long proid;
                     string[] tobj = names.Split(',');
                         for (int i = 0; i <= tobj.Length - 1; i++)
                         {
-						   pricey = Convert.ToInt64(Request.Form["proprice5_" + tobj[i]]);
+						   pricey = Convert.ToDouble(Request.Form["proprice5_" + tobj[i]]);
                             prarr = Convert.ToInt64(pricey + pricey * Convert.ToSingle(Request.Form["proprice3_" + tobj[i]]) / 100);
                             prarr1 = Convert.ToInt64(pricey + pricey * Convert.ToSingle(Request.Form["proprice1_" + tobj[i]]) / 100);
                             long.TryParse(tobj[i], out proid);
@@ -132,7 +132,7 @@ public partial class priretra_product_goodsprice : System.Web.UI.Page
                         {
                             for (int i = 0; i <= tobj.Length - 1; i++)
                             {
-                                pricey = Convert.ToInt64(Request.Form["proprice5_" + tobj[i]]);
+                                pricey = Convert.ToDouble(Request.Form["proprice5_" + tobj[i]]);
                                 pricep = Convert.ToInt64(pricey + pricey * Convert.ToSingle(Request.Form["price" + rrow["rankid"].ToString() + "_" + tobj[i]]) / 100);
                                 long.TryParse(tobj[i], out proid);
                                 sql1 = "update DB_Memberprice set price=" + pricep + ",price1=" + Request.Form["price" + rrow["rankid"].ToString() + "_" + tobj[i]] + " where productid=" + proid + " and rankid=" + rrow["rankid"].ToString() + "";
