@@ -12,7 +12,7 @@ def jpeg_size(data):
 
 def value(page, name):
     m = re.search(r"<input[^>]*name=\"?%s\"?[^>]*>" % name, page.text)
-    v = re.search(r"value=\"?([^\" ]*)", m.group(0)) if m else None
+    v = re.search(r"value=[\"']?([^\"' ]*)", m.group(0)) if m else None
     return v.group(1) if v else None
 
 
@@ -71,6 +71,10 @@ def test_edit_product_specs_and_member_prices(site):
     r = b.follow(b.get("product/goods_add.aspx?sid=2&pid=1&action=del"))
     assert site.db("select spename from DB_Spe order by speid") == [("绿",), ("黑",)]
     assert "content_2" not in r.text and value(r, "content_3") == "黑"
+    r = b.submit(r, click="Button2", files={"file2": ("s.gif", b"GIF89a", "image/gif")})  # 上传后规格仍在，保存不丢
+    assert value(r, "content_1") == "绿" and value(r, "price_3") == "4"
+    assert site.alerts(b.submit(r, click="ImageButton1"))[-1] == "产品信息修改成功"
+    assert site.db("select spename, speprice from DB_Spe order by speid") == [("绿", 3), ("黑", 4)]
 
 
 @pytest.mark.parametrize("width, height, expected", [(30, 10, (30, 10)), (30, 0, (30, 15)), (0, 0, (120, 120))])

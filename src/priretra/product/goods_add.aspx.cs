@@ -147,7 +147,7 @@ public partial class priretra_goods_add : System.Web.UI.Page
         {
             foreach (DataRow dr in dt1.Rows)
             {
-                spestr += "<a href='goods_add.aspx?sid=" + dr["speid"].ToString() + "&pid=" + Request.QueryString["pid"] + "&action=del'>[-]</a>颜色版本值：<input value=" + dr["spename"].ToString() + "  name=content_" + dr["speid"].ToString() + "  style='width: 50px' />价格：<input name=price_" + dr["speid"].ToString() + " value=" + dr["speprice"].ToString() + " type='text'  style='width: 50px' /><br />";
+                spestr += "<a href='goods_add.aspx?sid=" + dr["speid"].ToString() + "&pid=" + Request.QueryString["pid"] + "&action=del'>[-]</a>颜色版本值：<input value='" + dr["spename"].ToString() + "'  name=content_" + dr["speid"].ToString() + "  style='width: 50px' />价格：<input name=price_" + dr["speid"].ToString() + " value=" + dr["speprice"].ToString() + " type='text'  style='width: 50px' /><br />";
             }
             spe = dt.Rows[0]["spe"].ToString();
         }
@@ -179,6 +179,10 @@ public partial class priretra_goods_add : System.Web.UI.Page
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (Request.QueryString["pid"] != null)
+        {
+            upbind();
+        }
         string photoupload;
         upload up = new upload();
         photoupload = up.Up(file1, "../../uploadfile/product/");
@@ -301,6 +305,7 @@ public partial class priretra_goods_add : System.Web.UI.Page
 
     protected void Button2_Click(object sender, EventArgs e)
     {
+        if (Request.QueryString["pid"] != null) { upbind(); }
         string photoupload2;
         upload up = new upload();
         photoupload2 = up.Up(file2, "../../uploadfile/product/");
