@@ -120,6 +120,7 @@ public partial class priretra_product_prosoryadd : System.Web.UI.Page
         proprice1.Value = dt.Rows[0]["proprice1"].ToString();
         proprice3.Value = dt.Rows[0]["proprice3"].ToString();
         proprice5.Value = dt.Rows[0]["proprice5"].ToString();
+        proprice4.Text = dt.Rows[0]["proprice4"].ToString();
         proscore1.Value = dt.Rows[0]["proscore1"].ToString();
         proscore2.Value = dt.Rows[0]["proscore2"].ToString();
         iscuxao.Checked = (bool)dt.Rows[0]["iscuxao"];
