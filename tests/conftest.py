@@ -40,6 +40,7 @@ class Form(HTMLParser):
                 self.fields.append((name, a.get("value", "")))
         elif tag == "select" and name:
             self._select, self._options = name, []
+            self._listbox = int(a.get("size") or 1) > 1 or "multiple" in a  # a list box posts only what is selected
         elif tag == "option" and self._select:
             self._option = [a.get("value"), "", "selected" in a]
             self._options.append(self._option)
@@ -63,7 +64,7 @@ class Form(HTMLParser):
             self._textarea = None
 
     def _end_select(self):
-        chosen = [o for o in self._options if o[2]] or self._options[:1]
+        chosen = [o for o in self._options if o[2]] or ([] if self._listbox else self._options[:1])
         for value, text, _ in chosen:
             self.fields.append((self._select, text.strip() if value is None else value))
         self._select = self._option = None

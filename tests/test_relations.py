@@ -43,6 +43,10 @@ def test_related_products_search_add_save_reopen(site):
     # 再保存一次：不多出行
     b.follow(b.submit(page, {"lbRight": None}, click="ImageButton1"))
     assert len(site.db("select * from DB_Proxian")) == 3
+    # 对方商品保存它自己的单向关联：不删本商品的单向关联
+    page = b.submit(search(b, "product/goods_add05.aspx?pid=3", keyname="旗舰"), {"lbLeft": "1"}, click="btnToRight")
+    b.follow(b.submit(page, click="ImageButton1"))
+    assert sorted(site.db("select proid, proids, lian from DB_Proxian")) == [(1, 2, 1), (1, 3, 0), (2, 1, 1), (3, 1, 0)]
 
 
 def test_related_products_add_all_and_no_duplicates(site):
@@ -52,9 +56,8 @@ def test_related_products_add_all_and_no_duplicates(site):
     page = b.submit(page, {"lbLeft": "3"}, click="btnToRight")
     page = b.submit(page, {"lbLeft": "3", "lbRight": None}, click="btnToRight")  # 已在右边的不再添加
     assert options(page, "lbRight") == [("3", "老人手机-X1-[单向关联]")]
-    page = search(b, "product/goods_add05.aspx?pid=1", keyname="手机")
-    page = b.submit(page, {"lbLeft": None, "Radio1": "[双向关联]"}, click="btnToAllRight")
-    assert options(page, "lbRight") == [("2", "备用手机-[双向关联]"), ("3", "老人手机-X1-[双向关联]")]
+    page = b.submit(page, {"Radio1": "[双向关联]"}, click="btnToAllRight")  # 左边仍选着 3：其余的都加上，已在右边的不重复
+    assert options(page, "lbRight") == [("3", "老人手机-X1-[单向关联]"), ("2", "备用手机-[双向关联]")]
 
 
 def test_related_products_remove_one_and_all(site):
@@ -104,7 +107,7 @@ def test_related_articles_search_add_save_remove(site):
     page = search(b, "product/goods_add07.aspx?pid=1", keyname="手机")
     assert options(page, "lbLeft") == [("11", "手机选购指南"), ("12", "手机保养")]
     page = b.submit(page, {"lbLeft": "12"}, click="btnToRight")
-    page = b.submit(page, {"lbLeft": None, "lbRight": None}, click="btnToAllRight")  # 全部添加，已有的不重复
+    page = b.submit(page, click="btnToAllRight")  # 左边仍选着 12：全部添加，已有的不重复
     assert options(page, "lbRight") == [("12", "手机保养"), ("11", "手机选购指南")]
     page = b.follow(b.submit(page, {"lbRight": None}, click="ImageButton1"))
     assert sorted(site.db("select proid, newsid from DB_Pronew")) == [(1, 11), (1, 12)]

@@ -109,7 +109,7 @@ public partial class priretra_product_goods_add05 : System.Web.UI.Page
         {
             foreach (ListItem li in sourceBox.Items)
             {
-                if (!targetBox.Items.Contains(li) && sflname.ToString() == "0")
+                if (targetBox.Items.FindByValue(li.Value) == null)
                 {
                     targetBox.Items.Add(new ListItem(li + "-" + Radio1.SelectedValue.ToString() + "", "" + li.Value + ""));
                 }        
@@ -204,7 +204,7 @@ public partial class priretra_product_goods_add05 : System.Web.UI.Page
                 ds = access.GreatDs(chaxun).Tables[0];
                 if (ds.Rows.Count > 0)
                 {
-                        Sqlstr = "delete from DB_Proxian Where ((proid =" + Request.QueryString["pid"].ToString() + " and proids=" + proids + ") or (proid =" + proids + " and proids=" + Request.QueryString["pid"].ToString() + "))";
+                        Sqlstr = "delete from DB_Proxian Where ((proid =" + Request.QueryString["pid"].ToString() + " and proids=" + proids + ") or (proid =" + proids + " and proids=" + Request.QueryString["pid"].ToString() + " and lian=1))";
                         access.DoSql(Sqlstr);
                 }
                 if (Arrays[1].ToString().Trim() == "[双向关联]")

@@ -84,7 +84,7 @@ public partial class priretra_product_goods_add07 : System.Web.UI.Page
         {            
             foreach (ListItem item in sourceBox.Items)
             {
-                if (!targetBox.Items.Contains(item) && gg.ToString() == "0")
+                if (targetBox.Items.FindByValue(item.Value) == null)
                 {
                     targetBox.Items.Add(new ListItem(item.Text, "" + item.Value + ""));
                 }
