@@ -75,6 +75,9 @@ def test_edit_product_specs_and_member_prices(site):
     assert value(r, "content_1") == "绿" and value(r, "price_3") == "4"
     assert site.alerts(b.submit(r, click="ImageButton1"))[-1] == "产品信息修改成功"
     assert site.db("select spename, speprice from DB_Spe order by speid") == [("绿", 3), ("黑", 4)]
+    b.submit(b.get("product/goods_add.aspx?pid=1"), {"content_1": "8' 绿"}, click="ImageButton1")  # 名字带单引号，再存一次不丢
+    b.submit(b.get("product/goods_add.aspx?pid=1"), click="ImageButton1")
+    assert site.db("select spename from DB_Spe order by speid") == [("8' 绿",), ("黑",)]
 
 
 @pytest.mark.parametrize("width, height, expected", [(30, 10, (30, 10)), (30, 0, (30, 15)), (0, 0, (120, 120))])

@@ -66,6 +66,9 @@ def test_edit_accessory_specs_and_prices(site):
     r = b.get("product/prosoryadd.aspx?sid=2&pid=1&action=del")
     assert "prosoryadd.aspx?pid=1" in r.text
     assert site.db("select speid from DB_Spe order by speid") == [(1,), (3,)]
+    b.submit(b.get("product/prosoryadd.aspx?pid=1"), {"content_1": "8' 蓝"}, click="ImageButton1")  # 名字带单引号，再存一次不丢
+    b.submit(b.get("product/prosoryadd.aspx?pid=1"), click="ImageButton1")
+    assert site.db("select spename from DB_Spe order by speid") == [("8' 蓝",), ("绿",)]
 
 
 def test_upload_picture_with_auto_thumbnail_while_editing(site):

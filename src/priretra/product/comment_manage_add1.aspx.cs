@@ -57,7 +57,7 @@ public partial class priretra_product_comment_manage_add1 : System.Web.UI.Page
         string sql;
         sql="update DB_Comment1 set replay='"+re.replace(Request.Form["replays"])+"',states=1,replaytime='"+System.DateTime.Now+"' where commentid="+re.replace(Request.QueryString["cid"])+"";
         access.DoSql(sql);
-        Response.Write("<script language='javascript'>window.location.href='comment_manage_add1.aspx?cid=" + Request.QueryString["cid"] + "';</script>");
+        Response.Write("<script language='javascript'>window.location.href='comment_manage_add1.aspx?cid=" + HttpUtility.UrlEncode(Request.QueryString["cid"]) + "';</script>");
             Response.End();
     }
 }

@@ -107,7 +107,7 @@ public partial class priretra_goods_add : System.Web.UI.Page
                 strSql = "delete from DB_Spe where speid=" + SqlNum(Request.QueryString["sid"].ToString()) + "";
                 access.DoSql(strSql);
             }
-            Response.Write("<script language='javascript'>window.location.href='goods_add.aspx?pid=" + Request.QueryString["pid"] + "';</script>");
+            Response.Write("<script language='javascript'>window.location.href='goods_add.aspx?pid=" + HttpUtility.UrlEncode(Request.QueryString["pid"]) + "';</script>");
             Response.End();
         }
     }
@@ -147,7 +147,7 @@ public partial class priretra_goods_add : System.Web.UI.Page
         {
             foreach (DataRow dr in dt1.Rows)
             {
-                spestr += "<a href='goods_add.aspx?sid=" + dr["speid"].ToString() + "&pid=" + Request.QueryString["pid"] + "&action=del'>[-]</a>颜色版本值：<input value='" + dr["spename"].ToString() + "'  name=content_" + dr["speid"].ToString() + "  style='width: 50px' />价格：<input name=price_" + dr["speid"].ToString() + " value=" + dr["speprice"].ToString() + " type='text'  style='width: 50px' /><br />";
+                spestr += "<a href='goods_add.aspx?sid=" + dr["speid"].ToString() + "&pid=" + HttpUtility.UrlEncode(Request.QueryString["pid"]) + "&action=del'>[-]</a>颜色版本值：<input value='" + HttpUtility.HtmlAttributeEncode(dr["spename"].ToString()) + "'  name=content_" + dr["speid"].ToString() + "  style='width: 50px' />价格：<input name=price_" + dr["speid"].ToString() + " value=" + dr["speprice"].ToString() + " type='text'  style='width: 50px' /><br />";
             }
             spe = dt.Rows[0]["spe"].ToString();
         }
@@ -438,7 +438,7 @@ public partial class priretra_goods_add : System.Web.UI.Page
             #region "修改商品中的价格"
             strSql = "update DB_Shoppro set typeid=" + protypeid + ",proname='" + re.replace(proname.Value) + "',procode='" + re.replace(procode.Value) + "',propinpai=" + propinpai.SelectedValue + ",proprice1=" + re.replace(proprice1.Value) + ",proprice5=" + re.replace(proprice5.Value) + ",proprice3=" + re.replace(proprice3.Value) + ",proscore1=" + re.replace(proscore1.Value) + ",proscore2=" + re.replace(proscore2.Value) + ",proprice4=" + re.replace(proprice4.Text) + ",promsg='" + re.replace(promsg.Text) + "',iscuxao=" + iscuxao.Checked + ",prodate1='" + re.replace(prodate1.Text) + "',prodate2='" + re.replace(prodate2.Text) + "',propic1='" + re.replace(bigpic.Text) + "',propic2='" + re.replace(smallpic.Text) + "',spe=" + spe.ToString() + " where proid=" + SqlNum(Request.QueryString["pid"]) + "";
             access.DoSql(strSql);
-            Response.Write("<script language='javascript'>alert('产品信息修改成功');window.location.href='goods_add.aspx?pid=" + Request.QueryString["pid"] + "';</script>");
+            Response.Write("<script language='javascript'>alert('产品信息修改成功');window.location.href='goods_add.aspx?pid=" + HttpUtility.UrlEncode(Request.QueryString["pid"]) + "';</script>");
             Response.End();
             #endregion
         }

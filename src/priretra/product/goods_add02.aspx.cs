@@ -45,7 +45,7 @@ public partial class priretra_product_goods_add02 : System.Web.UI.Page
             string Sqlstr;
             Sqlstr = "update DB_Shoppro set procontent='" + FCKeditor1.Value.Replace("'","''") + "',procontenten='" + FCKeditor2.Value.Replace("'", "''") + "' where proid=" + Request.QueryString["pid"] + "";
             access.DoSql(Sqlstr);
-            Response.Write("<script language='javascript'>alert('产品详细描述修改成功');window.location.href='goods_add02.aspx?pid=" + Request.QueryString["pid"] + "';</script>");
+            Response.Write("<script language='javascript'>alert('产品详细描述修改成功');window.location.href='goods_add02.aspx?pid=" + HttpUtility.UrlEncode(Request.QueryString["pid"]) + "';</script>");
             Response.End();
         }
     }

@@ -53,7 +53,7 @@ public partial class priretra_product_goods_add03 : System.Web.UI.Page
         {
             string sql = "update DB_Shoppro set proorder=" + Convert.ToInt32(proorder.Value) + ",proweight1='" + re.replace(proweight1.Value) + "',proweight2='" + re.replace(proweight2.Value) + "',proku1=" + Convert.ToInt32(proku1.Value) + ",proku2=" + Convert.ToInt32(proku2.Value) + ",proisnew1=" + proisnew1.Checked + ",proisnew2=" + proisnew2.Checked + ",proisnew3=" + proisnew3.Checked + ",proisnew4=" + proisnew4.Checked + ",proisnews2=" + CheckBox2.Checked + ",proisnews1=" + CheckBox1.Checked + ",proisnews3=" + CheckBox3.Checked + ",proisnews4=" + CheckBox4.Checked + ",proisnews5=" + CheckBox5.Checked + ",proisshow=" + proisshow.Checked + ",proisp=" + proisp.Checked + ",prokey='" + re.replace(prokey.Value) + "',promark='" + re.replace(promark.Text) + "' where proid=" + Convert.ToInt32(Request.QueryString["pid"]) + "";
             access.DoSql(sql);
-            Response.Write("<script language='javascript'>alert('产品其它信息修改成功');window.location.href='goods_add03.aspx?pid=" + Request.QueryString["pid"] + "';</script>");
+            Response.Write("<script language='javascript'>alert('产品其它信息修改成功');window.location.href='goods_add03.aspx?pid=" + HttpUtility.UrlEncode(Request.QueryString["pid"]) + "';</script>");
             Response.End();
         }
     }

@@ -220,7 +220,7 @@ public partial class priretra_product_goods_add05 : System.Web.UI.Page
                     access.DoSql(Sqlstr);
                 }
             }
-            Response.Write("<script language='javascript'>window.location.href='goods_add05.aspx?pid=" + Request.QueryString["pid"] + "';</script>");
+            Response.Write("<script language='javascript'>window.location.href='goods_add05.aspx?pid=" + HttpUtility.UrlEncode(Request.QueryString["pid"]) + "';</script>");
             Response.End();
         }        
     }

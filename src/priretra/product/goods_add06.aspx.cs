@@ -212,7 +212,7 @@ public partial class priretra_product_goods_add06 : System.Web.UI.Page
                 access.DoSql(sql);
 
             }
-            Response.Write("<script language='javascript'>window.location.href='goods_add06.aspx?pid=" + Request.QueryString["pid"] + "';</script>");
+            Response.Write("<script language='javascript'>window.location.href='goods_add06.aspx?pid=" + HttpUtility.UrlEncode(Request.QueryString["pid"]) + "';</script>");
             Response.End();
         }
     }

@@ -143,7 +143,7 @@ public partial class priretra_product_goods_add07 : System.Web.UI.Page
                 sqlStr = "insert into DB_Pronew (proid,newsid) values (" + Convert.ToInt32(Request.QueryString["pid"]) + "," + lbRight.Items[i].Value.ToString() + ")";
                 access.DoSql(sqlStr);              
             }
-            Response.Write("<script language='javascript'>window.location.href='goods_add07.aspx?pid=" + Request.QueryString["pid"] + "';</script>");
+            Response.Write("<script language='javascript'>window.location.href='goods_add07.aspx?pid=" + HttpUtility.UrlEncode(Request.QueryString["pid"]) + "';</script>");
             Response.End();
         }
     }

@@ -40,7 +40,7 @@ public partial class priretra_product_goods_type_add : System.Web.UI.Page
                 access.DoSql(sqlc);
 
             }
-            Response.Write("<script language='javascript'>window.location.href='goods_type_add.aspx?sid=" + Request.QueryString["sid"] + "';</script>");
+            Response.Write("<script language='javascript'>window.location.href='goods_type_add.aspx?sid=" + HttpUtility.UrlEncode(Request.QueryString["sid"]) + "';</script>");
             Response.End();
 
         }
@@ -64,7 +64,7 @@ public partial class priretra_product_goods_type_add : System.Web.UI.Page
                
             }
         }
-        Response.Write("<script language='javascript'>alert('更新成功');window.location.href='goods_type_add.aspx?sid=" + Request.QueryString["sid"] + "';</script>");
+        Response.Write("<script language='javascript'>alert('更新成功');window.location.href='goods_type_add.aspx?sid=" + HttpUtility.UrlEncode(Request.QueryString["sid"]) + "';</script>");
         Response.End();
     }
 

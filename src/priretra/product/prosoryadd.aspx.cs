@@ -103,7 +103,7 @@ public partial class priretra_product_prosoryadd : System.Web.UI.Page
                 string strsql1 = "delete from DB_Spe where speid=" + SqlNumber(Request.QueryString["sid"].ToString()) + "";
                 access.DoSql(strsql1);
             }
-            Response.Write("<script language='javascript'>window.location.href='prosoryadd.aspx?pid=" + Request.QueryString["pid"] + "';</script>");
+            Response.Write("<script language='javascript'>window.location.href='prosoryadd.aspx?pid=" + HttpUtility.UrlEncode(Request.QueryString["pid"]) + "';</script>");
             Response.End();
             
         }
@@ -137,8 +137,8 @@ public partial class priretra_product_prosoryadd : System.Web.UI.Page
         {
             foreach (DataRow dr1 in dt1.Rows)
             { 
-                spestr += "<a href='prosoryadd.aspx?sid=" + dr1["speid"].ToString()+"&pid="+Request.QueryString["pid"]+"&action=del'>[-]</a>";
-                spestr += "规格名：<input name='content_" + dr1["speid"].ToString() + "' value='" + dr1["spename"].ToString() + "' type='text' style='width: 50px' />价格：<input name='price_" + dr1["speid"].ToString() + "' value='" + dr1["speprice"].ToString() + "' type='text'  style='width: 50px' /><br />";
+                spestr += "<a href='prosoryadd.aspx?sid=" + dr1["speid"].ToString()+"&pid="+HttpUtility.UrlEncode(Request.QueryString["pid"])+"&action=del'>[-]</a>";
+                spestr += "规格名：<input name='content_" + dr1["speid"].ToString() + "' value='" + HttpUtility.HtmlAttributeEncode(dr1["spename"].ToString()) + "' type='text' style='width: 50px' />价格：<input name='price_" + dr1["speid"].ToString() + "' value='" + dr1["speprice"].ToString() + "' type='text'  style='width: 50px' /><br />";
             }
             spe = dt.Rows[0]["spe"].ToString();
         }
