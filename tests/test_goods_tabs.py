@@ -57,19 +57,21 @@ def test_parameters_groups_by_position_saved_and_shown(site):
 def test_album_upload_with_notes_edit_and_remove(site):
     b = product(site)
     r = b.get("product/goods_add04.aspx?pid=7")
-    r = b.submit(r, {"text": ["正面", "", "侧面", ""]}, click="ImageButton1",
+    r = b.submit(r, {"text": ["正面,左", "", "侧面", ""]}, click="ImageButton1",
                  files=[("pic1", ("a.jpg", JPG, "image/jpeg")), ("pic2", NOFILE), ("pic3", ("b.GIF", b"GIF89a", "image/gif")), ("pic4", NOFILE)])
     assert site.alerts(r) == ["商品相册更新成功"]
     rows = site.db("select picid, picurl, content from DB_Shoppic where proid=7 order by picid")
-    assert [(i, c) for i, _, c in rows] == [(1, "正面"), (2, "侧面")]
+    assert [(i, c) for i, _, c in rows] == [(1, "正面,左"), (2, "侧面")]  # 说明里的逗号不让说明错位
     files = [site.root / "uploadfile" / url.replace("\\", "/") for _, url, _ in rows]
     assert rows[0][1].startswith("PicBase\\pic001\\") and files[0].read_bytes() == JPG and files[1].suffix == ".GIF"
     r = b.follow(r)
-    assert 'name="content_1" value="正面"' in r.text and rows[1][1] in r.text
+    assert 'name="content_1" value="正面,左"' in r.text and rows[1][1] in r.text
     r = b.submit(r, {"content_1": "背面"}, click="ImageButton1")
     assert site.db("select content from DB_Shoppic order by picid") == [("背面",), ("侧面",)]
     r = b.follow(b.get("product/goods_add04.aspx?pid=7&picid=1&action=del"))
     assert site.db("select picid from DB_Shoppic") == [(2,)] and "content_1" not in r.text
+    r = b.submit(r, {"text": ["顶面"]}, click="ImageButton1", files=[("pic1", NOFILE), ("pic2", ("c.jpg", JPG, "image/jpeg"))])
+    assert site.db("select content from DB_Shoppic order by picid") == [("侧面",), ("",)]  # 说明比图片少也能存
 
 
 def test_album_refuses_wrong_type_and_too_big_file(site):

@@ -45,7 +45,7 @@ public partial class priretra_product_goods_add04 : System.Web.UI.Page
                 long.TryParse(Request.QueryString["picid"].ToString(), out picid);
                 sqldel = "delete from DB_Shoppic where picid=" + picid + "";
                 access.DoSql(sqldel);
-                Response.Write("<script language='javascript'>window.location.href='goods_add04.aspx?pid=" + Request.QueryString["pid"] + "';</script>");
+                Response.Write("<script language='javascript'>window.location.href='goods_add04.aspx?pid=" + HttpUtility.UrlEncode(Request.QueryString["pid"]) + "';</script>");
                 Response.End();
             }
         }
@@ -57,7 +57,7 @@ public partial class priretra_product_goods_add04 : System.Web.UI.Page
             System.Web.HttpFileCollection uploadfiles = System.Web.HttpContext.Current.Request.Files;
             System.Text.StringBuilder error = new System.Text.StringBuilder("");
             string noterar = Request.Form["text"];
-            string[] note = noterar.Split(',');
+            string[] note = Request.Form.GetValues("text") ?? new string[0];
 
             long pid;
             long.TryParse(Request.QueryString["pid"].ToString(), out pid);
@@ -132,12 +132,12 @@ public partial class priretra_product_goods_add04 : System.Web.UI.Page
 
                     if (fl.ToString() != "")
                     {
-                        AddPicture(subPath, note[i], AlbumID);
+                        AddPicture(subPath, i < note.Length ? note[i] : "", AlbumID);
                     }
 
                     index++;
                 }
-                Response.Write("<script language='javascript'>alert('商品相册更新成功');window.location.href='goods_add04.aspx?pid=" + Request.QueryString["pid"] + "';</script>");
+                Response.Write("<script language='javascript'>alert('商品相册更新成功');window.location.href='goods_add04.aspx?pid=" + HttpUtility.UrlEncode(Request.QueryString["pid"]) + "';</script>");
                 Response.End();
 
             }
