@@ -38,10 +38,10 @@ def test_delete_card_by_link(site):
 def test_add_one_card(site):
     b = site.login()
     page = b.submit(b.get("product/card_add.aspx"), {"cardcode": "A1", "cardpas": "p'1", "cardprice": "30",
-                    "types": "0", "cardsa1": "100", "company": "本店"}, click="ImageButton1")
+                    "types": "0", "cardsa1": "100", "company": "本店", "endtime": "2027-06-30"}, click="ImageButton1")
     assert site.alerts(page) == ["优惠卡添加成功"]
-    assert site.db("select cardcode, cardpas, cardprice, cards1, company, types from DB_Card") == [
-        ("A1", "p'1", 30.0, 100, "本店", 0)]
+    assert site.db("select cardcode, cardpas, cardprice, cards1, company, types, endtime from DB_Card") == [
+        ("A1", "p'1", 30.0, 100, "本店", 0, "2027-06-30")]
 
 
 def test_add_many_cards_one_per_line(site):
@@ -59,10 +59,11 @@ def test_edit_card(site):
     b = site.login()
     page = b.get("product/card_add.aspx?cid=3")
     assert 'value="E1"' in page.text and 'value="40"' in page.text and 'value="甲"' in page.text
-    page = b.submit(page, {"cardcode": "E2", "cardprice": "75", "types": "1"}, click="ImageButton1")
+    page = b.submit(page, {"cardcode": "E2", "cardprice": "75", "types": "1", "endtime": "2027-12-31"}, click="ImageButton1")
     assert site.alerts(page) == ["信息修改成功"]
-    assert site.db("select cardid, cardcode, cardpas, cardprice, cards1, company, types from DB_Card") == [
-        (3, "E2", "pw", 75.0, 5, "甲", 1)]
+    assert site.db("select cardid, cardcode, cardpas, cardprice, cards1, company, types, endtime from DB_Card") == [
+        (3, "E2", "pw", 75.0, 5, "甲", 1, "2027-12-31")]
+    assert 'value="2027-12-31"' in b.get("product/card_add.aspx?cid=3").text
 
 
 def test_non_number_value_is_refused(site):

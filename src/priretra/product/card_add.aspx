@@ -16,7 +16,7 @@
 <tr><td>面值</td><td><input type="text" id="cardprice" runat="server" value="0" /> （折扣卡填 85 表示打8.5折）</td></tr>
 <tr><td>类型</td><td><select id="types" runat="server"><option value="0">享受现金减免</option><option value="1">享受价格折扣</option></select></td></tr>
 <tr><td>最低消费</td><td><asp:TextBox ID="cardsa1" runat="server" Text="0"></asp:TextBox></td></tr>
-<tr><td>有效期</td><td><input type="text" id="endtime" runat="server" readonly="readonly" /></td></tr>
+<tr><td>有效期</td><td><input type="text" id="endtime" runat="server" /></td></tr>
 <tr><td>发行单位</td><td><input type="text" id="company" runat="server" /></td></tr>
 </table>
 <p><asp:ImageButton ID="ImageButton1" runat="server" AlternateText="保存" ImageUrl="../images/save.gif" OnClick="ImageButton1_Click" /></p>

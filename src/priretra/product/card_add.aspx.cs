@@ -85,7 +85,7 @@ public class priretra_product_card_add : System.Web.UI.Page
         }
         if (Request.QueryString["cid"] != null)
         {
-            SQL = "update DB_Card set cardcode='" + re.replace(cardcode.Text) + "',cardpas='" + re.replace(cardpas.Text) + "',cards1=" + re.replace(cardsa1.Text) + ",cardprice=" + cardprice.Value + ",company='" + re.replace(company.Value) + "',[types]=" + types.Value + " where cardid=" + Request.QueryString["cid"] + "";
+            SQL = "update DB_Card set cardcode='" + re.replace(cardcode.Text) + "',cardpas='" + re.replace(cardpas.Text) + "',cards1=" + re.replace(cardsa1.Text) + ",cardprice=" + cardprice.Value + ",company='" + re.replace(company.Value) + "',[types]=" + types.Value + ",endtime='" + re.replace(endtime.Value) + "' where cardid=" + Request.QueryString["cid"] + "";
             access.DoSql(SQL);
             Response.Write("<script language='javascript'>alert('信息修改成功');window.location.href='card.aspx';</script>");
             Response.End();
@@ -96,7 +96,7 @@ public class priretra_product_card_add : System.Web.UI.Page
             {
                 codes = re.replace(cardcode.Text.ToString());
                 cardpass = re.replace(cardpas.Text);
-                SQL = "insert into DB_Card (cardid,cardcode,cardpas,cardprice,cards1,company,types) values (" + re.maxid("", "DB_Card", "cardid") + ",'" + codes + "','" + cardpass + "'," + cardprice.Value + "," + cardsa1.Text + ",'" + company.Value.Replace("'", "''") + "'," + types.Value + ")";
+                SQL = "insert into DB_Card (cardid,cardcode,cardpas,cardprice,cards1,company,types,endtime) values (" + re.maxid("", "DB_Card", "cardid") + ",'" + codes + "','" + cardpass + "'," + cardprice.Value + "," + cardsa1.Text + ",'" + company.Value.Replace("'", "''") + "'," + types.Value + ",'" + re.replace(endtime.Value) + "')";
                 access.DoSql(SQL);
             }
             else
@@ -111,7 +111,7 @@ public class priretra_product_card_add : System.Web.UI.Page
                         if (cards[a] != "")
                         {
                             text = cards[a].Split('|');
-                            SQL = "insert into DB_Card (cardid,cardcode,cardpas,cardprice,cards1,company,types) values (" + re.maxid("", "DB_Card", "cardid") + ",'" + text[0].Replace("'", "''") + "','" + (text.Length > 1 ? text[1] : "").Replace("'", "''") + "'," + cardprice.Value + "," + cardsa1.Text + ",'" + company.Value.Replace("'", "''") + "'," + types.Value + ")";
+                            SQL = "insert into DB_Card (cardid,cardcode,cardpas,cardprice,cards1,company,types,endtime) values (" + re.maxid("", "DB_Card", "cardid") + ",'" + text[0].Replace("'", "''") + "','" + (text.Length > 1 ? text[1] : "").Replace("'", "''") + "'," + cardprice.Value + "," + cardsa1.Text + ",'" + company.Value.Replace("'", "''") + "'," + types.Value + ",'" + re.replace(endtime.Value) + "')";
                             access.DoSql(SQL);
                         }
                     }
