@@ -24,15 +24,16 @@ def test_batch_select_from_lists(site):
     assert options(page, "lbLeft") == ["1", "3"]
     page = b.submit(page, {"typeid": "0", "propinpai": "0", "lbLeft": None}, click="ImageButton2")
     assert options(page, "lbLeft") == ["1", "3", "2", "4"]
-    page = b.submit(page, {"lbLeft": "3", "lbRight": None}, click="btnToRight")
-    assert options(page, "lbRight") == ["3"]
-    page = b.submit(page, {"lbLeft": "3", "lbRight": None}, click="btnToRight")
-    assert options(page, "lbRight") == ["3"]
-    page = b.submit(page, {"lbRight": None}, click="btnToAllLeft")
-    page = b.submit(page, {"lbLeft": None, "lbRight": None}, click="btnToAllRight")
+    page = b.submit(page, {"lbLeft": ["1", "3"], "lbRight": None}, click="btnToRight")
+    assert options(page, "lbRight") == ["1", "3"]
+    # 选中的每一个各用自己的编号；已在右边的跳过，其余照样加上
+    page = b.submit(page, {"lbLeft": ["3", "2"], "lbRight": None}, click="btnToRight")
+    assert options(page, "lbRight") == ["1", "3", "2"]
+    page = b.submit(page, {"lbLeft": ["3"], "lbRight": None}, click="btnToAllRight")
     assert options(page, "lbRight") == ["1", "3", "2", "4"]
     page = b.submit(page, {"lbLeft": None, "lbRight": ["2", "4"]}, click="btnToLeft")
     assert options(page, "lbRight") == ["1", "3"]
+    assert options(b.submit(page, {"lbLeft": None, "lbRight": None}, click="btnToAllLeft"), "lbRight") == []
     r = b.submit(page, {"lbLeft": None, "lbRight": None}, click="ImageButton1")
     assert "window.location.href='goods_batch_select_add.aspx?pid=0,1,3'" in r.text
 

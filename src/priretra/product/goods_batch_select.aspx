@@ -13,7 +13,7 @@
 <tr><td colspan="3">商品类别：<asp:DropDownList ID="typeid" runat="server"><asp:ListItem Value="0">所有类别</asp:ListItem></asp:DropDownList>
 品牌：<asp:DropDownList ID="propinpai" runat="server"><asp:ListItem Value="0">所有品牌</asp:ListItem></asp:DropDownList>
 <asp:ImageButton ID="ImageButton2" runat="server" AlternateText="查找" ImageUrl="../images/search.gif" OnClick="ImageButton2_Click" /></td></tr>
-<tr><td><asp:ListBox ID="lbLeft" runat="server" Rows="12" Width="220px"></asp:ListBox></td>
+<tr><td><asp:ListBox ID="lbLeft" runat="server" Rows="12" Width="220px" SelectionMode="Multiple"></asp:ListBox></td>
 <td><asp:Button ID="btnToRight" runat="server" Text=" > " OnClick="btnToRight_Click" /><br />
 <asp:Button ID="btnToAllRight" runat="server" Text=">>" OnClick="btnToAllRight_Click" /><br />
 <asp:Button ID="btnToLeft" runat="server" Text=" < " OnClick="btnToLeft_Click" /><br />

@@ -81,9 +81,9 @@ public partial class priretra_product_goods_batch_select : System.Web.UI.Page
         {
             foreach (ListItem li in sourceBox.Items)
             {
-                if (li.Selected && !targetBox.Items.Contains(li) && rqq.ToString() == "0")
+                if (li.Selected && targetBox.Items.FindByValue(li.Value) == null)
                 {
-                    targetBox.Items.Add(new ListItem(li.Text, "" + sourceBox.SelectedValue.ToString() + ""));
+                    targetBox.Items.Add(new ListItem(li.Text, "" + li.Value + ""));
                 }
             }
         }
@@ -92,7 +92,7 @@ public partial class priretra_product_goods_batch_select : System.Web.UI.Page
 
         foreach (ListItem li in sourceBox.Items)
             {
-                if (!targetBox.Items.Contains(li) && rqq.ToString() == "0")
+                if (targetBox.Items.FindByValue(li.Value) == null)
                 {
                     targetBox.Items.Add(new ListItem(li.Text, "" + li.Value + ""));
                 }
