@@ -3,14 +3,14 @@ import re
 
 
 def test_add_and_rename_types(site):
-    site.exec("insert into DB_Shuxintype (shuxinid, shuxiname) values (1, '颜色')")
+    site.exec("insert into DB_Shuxintype (shuxinid, shuxiname, languages) values (1, '颜色', 1), (9, 'color', 2)")
     b = site.login()
     page = b.get("product/goods_type.aspx")
     assert 'name="content_1" value="颜色"' in page.text and "goods_type_add.aspx?sid=1" in page.text
     r = b.submit(page, {"content_1": "颜色1", "text": ["尺寸", "", "材质"]}, click="ImageButton1")
     assert site.alerts(r) == ["更新成功"]
     assert site.db("select shuxinid, shuxiname, languages from DB_Shuxintype order by shuxinid") == \
-        [(1, "颜色1", 1), (2, "尺寸", 1), (3, "材质", 1)]
+        [(1, "颜色1", 1), (9, "color", 2), (10, "尺寸", 1), (11, "材质", 1)]  # 别的语言的属性不动
     assert 'value="材质"' in b.follow(r).text
 
 

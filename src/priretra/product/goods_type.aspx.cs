@@ -56,7 +56,7 @@ public partial class priretra_product_goods_type : System.Web.UI.Page
     private void upcontent()
     {
         string sqlinfo_add;
-        string sql = "select * from DB_Shuxintype order by shuxinid asc";
+        string sql = "select * from DB_Shuxintype where languages=" + info.languages("") + " order by shuxinid asc";
         System.Data.DataTable marray = new System.Data.DataTable();
         marray = access.GreatDs(sql).Tables[0];
         if (marray.Rows.Count > 0)
