@@ -39,13 +39,17 @@ public class access
         return ds;
     }
 
-    //执行增删改语句
-    public static void DoSql(string sql)
+    //执行增删改语句，values 依次填入 sql 里的 ? 参数
+    public static void DoSql(string sql, params object[] values)
     {
         using (SqliteConnection cn = conn())
         {
             cn.Open();
             SqliteCommand cmd = new SqliteCommand(jet(sql), cn);
+            foreach (object v in values)
+            {
+                cmd.Parameters.Add(new SqliteParameter { Value = v });
+            }
             cmd.ExecuteNonQuery();
         }
     }

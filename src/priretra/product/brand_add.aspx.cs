@@ -57,15 +57,15 @@ public partial class priretra_product_brand_add : System.Web.UI.Page
         string sql;
         if (Request.QueryString["pid"] != null)
         {
-            sql = "update DB_Pinpai set pinpainame='" + re.replace(pinpainame.Value) + "',pinpaiorder=" + re.replace(pinpaiorder.Value) + ",visible=" + CheckBox1.Checked + ",pinpaicontent='" + re.replace(pinpaicontent.Text) + "',pinpailogo='" + re.replace(pinpailogo.Text) + "',pinpaiurl='" + re.replace(pinpaiurl.Value) + "' where pinpaiid=" + SqlNumber(Request.QueryString["pid"]) + "";
-            access.DoSql(sql);
+            sql = "update DB_Pinpai set pinpainame='" + re.replace(pinpainame.Value) + "',pinpaiorder=?,visible=" + CheckBox1.Checked + ",pinpaicontent='" + re.replace(pinpaicontent.Text) + "',pinpailogo='" + re.replace(pinpailogo.Text) + "',pinpaiurl='" + re.replace(pinpaiurl.Value) + "' where pinpaiid=" + SqlNumber(Request.QueryString["pid"]) + "";
+            access.DoSql(sql, pinpaiorder.Value);
             Response.Write("<script language='javascript'>alert('商品品牌修改成功');window.location.href='brand.aspx';</script>");
             Response.End();
         }
         else
         {
-            sql = "insert into DB_Pinpai (pinpainame,pinpaiurl,pinpailogo,pinpaicontent,pinpaiorder,visible,languages) values ('" + re.replace(pinpainame.Value) + "','" + re.replace(pinpaiurl.Value) + "','" + re.replace(pinpailogo.Text) + "','" + re.replace(pinpaicontent.Text) + "'," + re.replace(pinpaiorder.Value) + "," + CheckBox1.Checked + "," + info.languages("") + ")";
-            access.DoSql(sql);
+            sql = "insert into DB_Pinpai (pinpainame,pinpaiurl,pinpailogo,pinpaicontent,pinpaiorder,visible,languages) values ('" + re.replace(pinpainame.Value) + "','" + re.replace(pinpaiurl.Value) + "','" + re.replace(pinpailogo.Text) + "','" + re.replace(pinpaicontent.Text) + "',?," + CheckBox1.Checked + "," + info.languages("") + ")";
+            access.DoSql(sql, pinpaiorder.Value);
             Response.Write("<script language='javascript'>alert('商品品牌添加成功');window.location.href='brand.aspx';</script>");
             Response.End();
         }
