@@ -91,3 +91,5 @@ def test_list_pages(site):
     assert "当前第 3页" in page.text
     page = b.submit(page, {"__EVENTTARGET": "btnFirst", "__EVENTARGUMENT": ""})
     assert "当前第 1页" in page.text
+    page = b.submit(b.get("product/brand.aspx"), {"__EVENTTARGET": "GridView1", "__EVENTARGUMENT": "Sort$pinpainame"})  # 点表头按名称排
+    assert ">牌27<" in page.text and ">牌28<" not in page.text and ">牌3<" not in page.text

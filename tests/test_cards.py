@@ -26,6 +26,9 @@ def test_card_list_shows_kinds_states_members_and_pages(site):
     assert "当前第 2页" in nxt.text and [r[1] for r in rows(nxt)] == ["D06", "D07"]
     back = b.submit(nxt, {"__EVENTTARGET": "ddlCurrentPage", "__EVENTARGUMENT": "", "ddlCurrentPage": "1"})
     assert "当前第 1页" in back.text and rows(back)[0][1] == "C1"
+    site.exec("update DB_Card set cardcode = 'Z1' where cardcode = 'C1'")
+    srt = b.submit(b.get("product/card.aspx"), {"__EVENTTARGET": "GridView1", "__EVENTARGUMENT": "Sort$cardcode"})  # 点表头按卡号排
+    assert rows(srt)[0][1] == "C2" and "Z1" not in srt.text
 
 
 def test_delete_card_by_link(site):

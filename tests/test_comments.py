@@ -27,6 +27,8 @@ def test_comment_list_search_and_delete(site, n):
     assert listed[0][1:7] == ["tom", "商品", "手机", "很好用", "2024-01-01", "未回复"]
     assert listed[1][1:7] == ["匿名用户", "商品", "手机", "一般", "&nbsp;", "已回复"]
     assert "products_details.aspx?categoryid=267&typeid=267&pid=7" in page.text
+    srt = b.submit(page, {"__EVENTTARGET": "GridView1", "__EVENTARGUMENT": "Sort$updatetime"})  # 点表头按时间排，仍只列本语言的
+    assert [r[4] for r in rows(srt)] == ["一般", "很好用"]
     found = b.submit(page, {"keyword": "一般"}, click="ImageButton2")
     assert "一般" in found.text and "很好用" not in found.text
     b.get("product/comment_manage%s.aspx?action=del&cid=2" % n)

@@ -117,6 +117,8 @@ def test_list_filters(site):
     assert search(ishot="2") == [1] and search(ishot="4") == [3] and search(ishot="1") == []
     assert search(keyname="耳机") == [1, 2] and search(keyname="ear-9") == [2]
     assert search(typeid="301", keyname="电池") == []
+    srt = b.submit(page, {"keyname": "耳机", "__EVENTTARGET": "GridView1", "__EVENTARGUMENT": "Sort$proname"})
+    assert ids(srt) == [2, 1]  # 点表头按名称排，条件不变
 
 
 def test_pager(site):

@@ -28,6 +28,9 @@ def test_trash_lists_hidden_products_and_searches(site):
     assert "action=edit&amp;pid=1" in page.text and "action=del&amp;pid=1" in page.text
     found = b.submit(page, {"keyword": "SP2"}, click="ImageButton1")
     assert "旧耳机" in found.text and "旧手机" not in found.text
+    site.exec("insert into DB_Shoppro (proid, proname, visible) values (5, '旧一号', 0)")
+    srt = b.submit(b.get("product/goods_trash.aspx"), {"__EVENTTARGET": "GridView1", "__EVENTARGUMENT": "Sort$proname"})  # 点表头按名称排
+    assert srt.text.index("旧一号") < srt.text.index("旧手机") < srt.text.index("旧耳机")
 
 
 def test_restore_one_and_ticked(site):

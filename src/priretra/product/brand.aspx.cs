@@ -53,7 +53,7 @@ public partial class priretra_brand : System.Web.UI.Page
     {
         string SqlStr = "select * from DB_Pinpai where languages=" + info.languages("") + "";        
         DataTable ds = new DataTable();
-        ds = access.GreatDs(SqlStr).Tables[0];
+        ds = access.GreatDs(Sqlsort != "" ? Sqlsort : SqlStr).Tables[0];
         GridView1.DataSource = ds.DefaultView;
         GridView1.DataBind();
         LblCurrentIndex.Text = "当前第 " + (GridView1.PageIndex + 1).ToString() + "页";
@@ -127,7 +127,7 @@ public partial class priretra_brand : System.Web.UI.Page
     {
         string str = "";
         str = "select * from DB_Pinpai where languages=" + info.languages("") + "";
-        GridViewBind(str);
+        GridViewBind(str + " order by " + e.SortExpression);
     }
     protected void DropDownList1_SelectedIndexChanged(object sender, EventArgs e)
     {

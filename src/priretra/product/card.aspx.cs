@@ -33,7 +33,7 @@ public partial class priretra_product_card : System.Web.UI.Page//服务器进程
     {
         string sql = "select * from DB_Card";
         System.Data.DataTable ta = new DataTable();
-        ta = access.GreatDs(sql).Tables[0];
+        ta = access.GreatDs(Sqlsort != "" ? Sqlsort : sql).Tables[0];
         GridView1.DataSource = ta.DefaultView;
         GridView1.DataBind();
         LblCurrentIndex.Text = "当前第 " + (GridView1.PageIndex + 1).ToString() + "页";
@@ -156,7 +156,7 @@ public partial class priretra_product_card : System.Web.UI.Page//服务器进程
     {
         string sql = "";
         sql = "select * from DB_Card";
-        GridViewBind(sql);
+        GridViewBind(sql + " order by " + e.SortExpression);
     }
     protected void DropDownList1_SelectedIndexChanged(object sender, EventArgs e)
     {

@@ -68,7 +68,7 @@ public class priretra_product_comment_manage : System.Web.UI.Page
         }
 
         DataTable dt = new DataTable();
-        dt = access.GreatDs(SQL).Tables[0];
+        dt = access.GreatDs(Sqlsort != "" ? Sqlsort : SQL).Tables[0];
         GridView1.DataSource = dt.DefaultView;
         GridView1.DataBind();
         LblCurrentIndex.Text = "当前第 " + (this.GridView1.PageIndex + 1).ToString() + "页";
@@ -177,7 +177,7 @@ public class priretra_product_comment_manage : System.Web.UI.Page
             SQL = SQL + " and content like '%" + re.replace(keyword.Value) + "%'";
         }
 
-        GridViewBind(SQL);
+        GridViewBind(SQL + " order by " + e.SortExpression);
     }
     protected void DropDownList1_SelectedIndexChanged(object sender, EventArgs e)
     {

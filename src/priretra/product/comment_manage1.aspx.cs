@@ -49,7 +49,7 @@ public partial class priretra_product_comment_manage1 : System.Web.UI.Page
             sql += " and content like '%" + re.replace(keyword.Value) + "%'";
         }
         DataTable dt = new DataTable();
-        dt = access.GreatDs(sql).Tables[0];
+        dt = access.GreatDs(Sqlsort != "" ? Sqlsort : sql).Tables[0];
         GridView1.DataSource = dt.DefaultView;
         GridView1.DataBind();
         LblCurrentIndex.Text = "当前第 " + (GridView1.PageIndex + 1).ToString() + "页";
@@ -165,12 +165,12 @@ public partial class priretra_product_comment_manage1 : System.Web.UI.Page
     {
         string sql = "";
 
-        sql = "select * from DB_Comment1 where 1=1";
+        sql = "select * from DB_Comment1 where languages=" + info.languages("") + "";
         if (re.replace(keyword.Value) != null)
         {
             sql += " and content like '%" + re.replace(keyword.Value) + "%'";
         }
-        GridViewBind(sql);
+        GridViewBind(sql + " order by " + e.SortExpression);
     }
     #endregion
 

@@ -69,7 +69,7 @@ public partial class priretra_product_goods_trash : System.Web.UI.Page//服务�
         }
 
         System.Data.DataTable ta = new DataTable();
-        ta = access.GreatDs(sql).Tables[0];
+        ta = access.GreatDs(Sqlsort != "" ? Sqlsort : sql).Tables[0];
         GridView1.DataSource = ta.DefaultView;
         GridView1.DataBind();
         LblCurrentIndex.Text = "当前第 " + (GridView1.PageIndex + 1).ToString() + "页";
@@ -155,7 +155,7 @@ public partial class priretra_product_goods_trash : System.Web.UI.Page//服务�
         {
             sql = sql + " and (proname like '%" + re.replace(keyword.Value.ToString()) + "%' or procode like '%" + re.replace(keyword.Value.ToString()) + "%')";
         }
-        GridViewBind(sql);
+        GridViewBind(sql + " order by " + e.SortExpression);
     }
     protected void DropDownList1_SelectedIndexChanged(object sender, EventArgs e)
     {

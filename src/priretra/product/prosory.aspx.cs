@@ -308,7 +308,7 @@ public class priretra_product_prosory : System.Web.UI.Page, System.Web.SessionSt
         if (re.replace(keyname.Value.ToString()) != "") {
             sql = sql + " and (proname like '%" + re.replace(keyname.Value.ToString()) + "%' or procode like '%" + re.replace(keyname.Value.ToString()) + "%')";
         }
-        System.Data.DataTable table = access.GreatDs(sql).Tables[0];
+        System.Data.DataTable table = access.GreatDs(Sqlsort != "" ? Sqlsort : sql).Tables[0];
         GridView1.DataSource = table.DefaultView;
         GridView1.DataBind();
         LblCurrentIndex.Text = "当前第 " + (GridView1.PageIndex + 1).ToString() + "页";
@@ -377,7 +377,7 @@ public class priretra_product_prosory : System.Web.UI.Page, System.Web.SessionSt
     }
     
     protected void GridView1_Sorting(object sender, System.Web.UI.WebControls.GridViewSortEventArgs e) {
-        string sql = "select * from DB_Shoppro where visible=true and langauges=" + info.languages("") + " ";
+        string sql = "select * from DB_Shoppro where visible=true and languages=" + info.languages("") + " and protype=1 ";
         if (ishot.Value.ToString() == "1") {
             sql += " and proisnew1=true";
         }
@@ -390,13 +390,13 @@ public class priretra_product_prosory : System.Web.UI.Page, System.Web.SessionSt
         if (ishot.Value.ToString() == "4") {
             sql += " and proisnew4=true";
         }
-        if (typeid.SelectedValue.ToString() != "0") {
+        if (typeid.SelectedValue.ToString() != "268") {
             sql = sql + " and typeid in(" + re.returntype("0", typeid.SelectedValue.ToString(), info.languages("")) + ")";
         }
         if (re.replace(keyname.Value.ToString()) != "") {
             sql = sql + " and (proname like '%" + re.replace(keyname.Value.ToString()) + "%' or procode like '%" + re.replace(keyname.Value.ToString()) + "%')";
         }
-        GridViewBind(sql);
+        GridViewBind(sql + " order by " + e.SortExpression);
     }
     
     protected void DropDownList1_SelectedIndexChanged(object sender, System.EventArgs e) {
