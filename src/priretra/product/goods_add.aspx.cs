@@ -430,7 +430,7 @@ public partial class priretra_goods_add : System.Web.UI.Page
             {
                 if (strval[i].ToString() != "")
                 {
-                    AddPicture(strval[i], strpr[i], Request.QueryString["pid"]);//添加规格名称,价格
+                    AddSpe(strval[i], strpr[i], Request.QueryString["pid"]);//添加规格名称,价格
                     spe = "1";
                 }
             }
@@ -450,7 +450,7 @@ public partial class priretra_goods_add : System.Web.UI.Page
             {
                 if (strval[i].ToString() != "")
                 {
-                    AddPicture(strval[i], strpr[i], proid);//添加规格名称,价格
+                    AddSpe(strval[i], strpr[i], proid);//添加规格名称,价格
                     spe = "1";
                 }
             }
@@ -469,7 +469,7 @@ public partial class priretra_goods_add : System.Web.UI.Page
 
     #endregion
     #region "添加商品规格"
-    private void AddPicture(string str, string strprice, string proid)
+    private void AddSpe(string str, string strprice, string proid)
     {
         string strSql;
         strSql = "insert into DB_Spe(proid,spename,speprice) values(" + SqlNum(proid) + ",'" + SqlText(str) + "'," + SqlNum(strprice) + ")";

@@ -41,13 +41,13 @@ public partial class priretra_product_goods_type : System.Web.UI.Page
         {
             if (array1[i].ToString() != "")
             {
-                AddPicture(array1[i]);
+                AddType(array1[i]);
             }
         }
         Response.Write("<script language='javascript'>alert('更新成功');window.location.href='goods_type.aspx';</script>");
         Response.End();
     }
-    private void AddPicture(string str)
+    private void AddType(string str)
     {
         string sql_info_add = "insert into DB_Shuxintype(shuxiname,languages) values('" + str.ToString().Replace("'", "''") + "'," + info.languages("") + ")";
         access.DoSql(sql_info_add);

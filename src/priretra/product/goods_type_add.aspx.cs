@@ -60,7 +60,7 @@ public partial class priretra_product_goods_type_add : System.Web.UI.Page
         {
             if (temp1[i].ToString() != "")
             {
-                AddPicture(temp1[i]);
+                AddValue(temp1[i]);
                
             }
         }
@@ -69,7 +69,7 @@ public partial class priretra_product_goods_type_add : System.Web.UI.Page
     }
 
 
-    private void AddPicture(string str)
+    private void AddValue(string str)
     {
         string sql;
         sql = "insert into DB_Shuxinvalue(shuxinname,shuxinid) values('" + SqlText(str.ToString()) + "'," + SqlNumber(Request.QueryString["sid"]) + ")";

@@ -396,7 +396,7 @@ public partial class priretra_product_prosoryadd : System.Web.UI.Page
             {
                 if (param[i].ToString() != "")
                 {
-                    AddPicture(param[i], param1[i], Request.QueryString["pid"]);
+                    AddSpe(param[i], param1[i], Request.QueryString["pid"]);
                     spe = "1";
                 }
             }
@@ -411,7 +411,7 @@ public partial class priretra_product_prosoryadd : System.Web.UI.Page
             {
                 if (param[i].ToString() != "")
                 {
-                    AddPicture(param[i], param1[i], id.ToString());
+                    AddSpe(param[i], param1[i], id.ToString());
                     spe = "1";
                 }
             }
@@ -421,7 +421,7 @@ public partial class priretra_product_prosoryadd : System.Web.UI.Page
             Response.End();
         }
     }
-    private void AddPicture(string str, string strprice, string proid)
+    private void AddSpe(string str, string strprice, string proid)
     {
         string strsql = "insert into DB_Spe(proid,spename,speprice) values(" + SqlNumber(proid.ToString()) + ",'" + SqlText(str.ToString()) + "',"+SqlNumber(strprice.ToString())+")";
         access.DoSql(strsql);
