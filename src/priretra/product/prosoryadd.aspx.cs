@@ -297,14 +297,14 @@ public partial class priretra_product_prosoryadd : System.Web.UI.Page
     protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
     {
         string str;
-        string strimg;
+        string protypeid;
         if (typeid.SelectedItem.Value.ToString() != "0")
         {
-            strimg = typeid.SelectedItem.Value.ToString();
+            protypeid = typeid.SelectedItem.Value.ToString();
         }
         else
         {
-            strimg = "0";
+            protypeid = "0";
         }
 
         str = "select * from DB_Shoppro order by proid desc";
@@ -347,14 +347,14 @@ public partial class priretra_product_prosoryadd : System.Web.UI.Page
         {
             bianhao = re.replace(procode.Value);
         }
-        string riqi;
+        string proprice2;
         string str1;
-        string[] param;
-        string[] param1;
-        string aa = Request.Form["text"];
-        param = aa.Split(',');
-        string bb = Request.Form["textprice"];
-        param1 = bb.Split(',');
+        string[] strval;
+        string[] strpr;
+        string strname = Request.Form["text"];
+        strval = strname.Split(',');
+        string strprice = Request.Form["textprice"];
+        strpr = strprice.Split(',');
         str = "select * from DB_memberank order by rankid asc";
         DataTable dt1 = new DataTable();
         dt1 = access.GreatDs(str).Tables[0];
@@ -364,20 +364,20 @@ public partial class priretra_product_prosoryadd : System.Web.UI.Page
             {
                 if (re.replace(Request.Form["proprice2_" + dr1["rankid"].ToString()]) == "-1")
                 {
-                    riqi = (Convert.ToSingle(re.replace(proprice1.Value)) * Convert.ToSingle(dr1["score3"].ToString())) / 100 + "";
+                    proprice2 = (Convert.ToSingle(re.replace(proprice1.Value)) * Convert.ToSingle(dr1["score3"].ToString())) / 100 + "";
                 }
                 else
                 {
-                    riqi = Convert.ToSingle(re.replace(Request.Form["proprice2_" + dr1["rankid"].ToString()])) + "";
+                    proprice2 = Convert.ToSingle(re.replace(Request.Form["proprice2_" + dr1["rankid"].ToString()])) + "";
                 }
                 if (Request.QueryString["pid"] != null)
                 {
-                    str1 = "update DB_Memberprice set [price]=" + riqi + " where productid=" + re.replace(Request.QueryString["pid"]) + " and rankid=" + dr1["rankid"].ToString() + "";
+                    str1 = "update DB_Memberprice set [price]=" + proprice2 + " where productid=" + re.replace(Request.QueryString["pid"]) + " and rankid=" + dr1["rankid"].ToString() + "";
                     access.DoSql(str1);
                 }
                 else
                 {
-                    str1 = "insert into [DB_Memberprice] (rankid,productid,[price]) values (" + dr1["rankid"].ToString() + "," + id.ToString() + "," + riqi + ")";
+                    str1 = "insert into [DB_Memberprice] (rankid,productid,[price]) values (" + dr1["rankid"].ToString() + "," + id.ToString() + "," + proprice2 + ")";
                     access.DoSql(str1);
                 }
             }
@@ -392,30 +392,30 @@ public partial class priretra_product_prosoryadd : System.Web.UI.Page
             {
                 spe = "1";
             }
-            for (int i = 0; i < param.Length; i++)
+            for (int i = 0; i < strval.Length; i++)
             {
-                if (param[i].ToString() != "")
+                if (strval[i].ToString() != "")
                 {
-                    AddSpe(param[i], param1[i], Request.QueryString["pid"]);
+                    AddSpe(strval[i], strpr[i], Request.QueryString["pid"]);
                     spe = "1";
                 }
             }
-            str = "update DB_Shoppro set typeid=" + strimg + ",proname='" + re.replace(proname.Value) + "',procode='" + re.replace(procode.Value) + "',propinpai=" + propinpai.SelectedValue + ",proprice1=" + re.replace(proprice1.Value) + ",proprice5=" + re.replace(proprice5.Value) + ",proprice3=" + re.replace(proprice3.Value) + ",proscore1=" + re.replace(proscore1.Value) + ",proscore2=" + re.replace(proscore2.Value) + ",proprice4=" + re.replace(proprice4.Text) + ",promsg='" + re.replace(promsg.Text) + "',iscuxao=" + iscuxao.Checked + ",prodate1='" + re.replace(prodate1.Text) + "',prodate2='" + re.replace(prodate2.Text) + "',propic1='" + re.replace(bigpic.Text) + "',propic2='" + re.replace(smallpic.Text) + "',spe=" + spe + ",protype=1,procontent='" + FCKeditor1.Value.Replace("'", "''") + "' where proid=" + SqlNumber(Request.QueryString["pid"]) + "";
+            str = "update DB_Shoppro set typeid=" + protypeid + ",proname='" + re.replace(proname.Value) + "',procode='" + re.replace(procode.Value) + "',propinpai=" + propinpai.SelectedValue + ",proprice1=" + re.replace(proprice1.Value) + ",proprice5=" + re.replace(proprice5.Value) + ",proprice3=" + re.replace(proprice3.Value) + ",proscore1=" + re.replace(proscore1.Value) + ",proscore2=" + re.replace(proscore2.Value) + ",proprice4=" + re.replace(proprice4.Text) + ",promsg='" + re.replace(promsg.Text) + "',iscuxao=" + iscuxao.Checked + ",prodate1='" + re.replace(prodate1.Text) + "',prodate2='" + re.replace(prodate2.Text) + "',propic1='" + re.replace(bigpic.Text) + "',propic2='" + re.replace(smallpic.Text) + "',spe=" + spe + ",protype=1,procontent='" + FCKeditor1.Value.Replace("'", "''") + "' where proid=" + SqlNumber(Request.QueryString["pid"]) + "";
             access.DoSql(str);
             Response.Write("<script language='javascript'>alert('配件信息修改成功');window.location.href='prosory.aspx';</script>");
             Response.End();
         }
         else
         {
-            for (int i = 0; i < param.Length; i++)
+            for (int i = 0; i < strval.Length; i++)
             {
-                if (param[i].ToString() != "")
+                if (strval[i].ToString() != "")
                 {
-                    AddSpe(param[i], param1[i], id.ToString());
+                    AddSpe(strval[i], strpr[i], id.ToString());
                     spe = "1";
                 }
             }
-            str = "insert into DB_Shoppro ([proid],proname,procode,typeid,propinpai,proprice1,proprice3,proscore1,proscore2,proprice4,iscuxao,prodate1,prodate2,propic1,propic2,proku1,proku2,proisshow,proisp,visible,updatetime,languages,proprice5,promsg,spe,procontent,protype) values (" + id.ToString() + ",'" + re.replace(proname.Value) + "','" + re.replace(bianhao.ToString()) + "'," + strimg + "," + re.replace(propinpai.SelectedValue) + "," + re.replace(proprice1.Value) + "," + re.replace(proprice3.Value) + "," + re.replace(proscore1.Value) + "," + re.replace(proscore2.Value) + "," + re.replace(proprice4.Text) + "," + iscuxao.Checked + ",'" + re.replace(prodate1.Text) + "','" + re.replace(prodate2.Text) + "','" + re.replace(bigpic.Text) + "','" + re.replace(smallpic.Text) + "'," + re.replace(info.info1("", "shopmoku")) + "," + re.replace(info.info1("", "shopmoku")) + ",1,1,1,'" + System.DateTime.Now + "'," + info.languages("") + "," + re.replace(proprice5.Value) + ",'" + re.replace(promsg.Text) + "'," + spe + ",'" + FCKeditor1.Value.Replace("'", "''") + "',1)";
+            str = "insert into DB_Shoppro ([proid],proname,procode,typeid,propinpai,proprice1,proprice3,proscore1,proscore2,proprice4,iscuxao,prodate1,prodate2,propic1,propic2,proku1,proku2,proisshow,proisp,visible,updatetime,languages,proprice5,promsg,spe,procontent,protype) values (" + id.ToString() + ",'" + re.replace(proname.Value) + "','" + re.replace(bianhao.ToString()) + "'," + protypeid + "," + re.replace(propinpai.SelectedValue) + "," + re.replace(proprice1.Value) + "," + re.replace(proprice3.Value) + "," + re.replace(proscore1.Value) + "," + re.replace(proscore2.Value) + "," + re.replace(proprice4.Text) + "," + iscuxao.Checked + ",'" + re.replace(prodate1.Text) + "','" + re.replace(prodate2.Text) + "','" + re.replace(bigpic.Text) + "','" + re.replace(smallpic.Text) + "'," + re.replace(info.info1("", "shopmoku")) + "," + re.replace(info.info1("", "shopmoku")) + ",1,1,1,'" + System.DateTime.Now + "'," + info.languages("") + "," + re.replace(proprice5.Value) + ",'" + re.replace(promsg.Text) + "'," + spe + ",'" + FCKeditor1.Value.Replace("'", "''") + "',1)";
             access.DoSql(str);
             Response.Write("<script language='javascript'>alert('配件信息添加成功');window.location.href='prosory.aspx';</script>");
             Response.End();
@@ -429,7 +429,7 @@ public partial class priretra_product_prosoryadd : System.Web.UI.Page
     private void upcontent()
     {
         string strsql;
-        string imaprice;
+        string speprice;
         string strsql1 = "select * from DB_Spe where proid=" + SqlNumber(Request.QueryString["pid"]) + " order by speid asc";
         DataTable dt1 = new DataTable();
         dt1 = access.GreatDs(strsql1).Tables[0];
@@ -437,15 +437,15 @@ public partial class priretra_product_prosoryadd : System.Web.UI.Page
         {
             foreach (DataRow dr1 in dt1.Rows)
             {
-                if (Request.Form["price_" + dr1["speid"].ToString()] == null || Request.Form["price_" + dr1["speid"].ToString()] == null)
+                if (Request.Form["price_" + dr1["speid"].ToString()] == null)
                 {
-                    imaprice = "0";
+                    speprice = "0";
                 }
                 else
                 {
-                    imaprice = Request.Form["price_" + dr1["speid"].ToString()];
+                    speprice = Request.Form["price_" + dr1["speid"].ToString()];
                 }
-                strsql = "update [DB_Spe] set [spename]='" + SqlText(Request.Form["content_" + dr1["speid"].ToString()]) + "',speprice=" + SqlNumber(imaprice) + " where speid=" + dr1["speid"].ToString() + " and proid=" + SqlNumber(Request.QueryString["pid"]) + "";
+                strsql = "update [DB_Spe] set [spename]='" + SqlText(Request.Form["content_" + dr1["speid"].ToString()]) + "',speprice=" + SqlNumber(speprice) + " where speid=" + dr1["speid"].ToString() + " and proid=" + SqlNumber(Request.QueryString["pid"]) + "";
                 access.DoSql(strsql);
             }
         }
