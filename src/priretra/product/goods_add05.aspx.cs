@@ -68,38 +68,38 @@ public partial class priretra_product_goods_add05 : System.Web.UI.Page
     }
     protected void btnToAllRight_Click(object sender, EventArgs e)
     {
-        string isduid = "";
+        string flag = "";
         if (lbLeft.Items.Count > 0)
         {
-            AddItemFromSourceListBox(lbLeft, lbRight,isduid);
+            AddItemFromSourceListBox(lbLeft, lbRight,flag);
         }
     }
 
     protected void btnToRight_Click(object sender, EventArgs e)
     {
-        string isduid = "1";
+        string flag = "1";
         if (lbLeft.SelectedItem != null)
         {
-            AddItemFromSourceListBox(lbLeft, lbRight,isduid);
+            AddItemFromSourceListBox(lbLeft, lbRight,flag);
         }
     }
 
-    private void AddItemFromSourceListBox(ListBox sourceBox, ListBox targetBox,string aa)
+    private void AddItemFromSourceListBox(ListBox sourceBox, ListBox targetBox,string flag)
     {
-        string sflname = "0";
+        string exist = "0";
         foreach (ListItem i in targetBox.Items)
         {
             if (sourceBox.SelectedValue.ToString() == i.Value.ToString())
             {
-                sflname = "1";
+                exist = "1";
                 break;
             }
         }
-        if (aa.ToString() == "1")
+        if (flag.ToString() == "1")
         {
             foreach (ListItem li in sourceBox.Items)
             {
-                if (li.Selected && !targetBox.Items.Contains(li) && sflname.ToString() == "0")
+                if (li.Selected && !targetBox.Items.Contains(li) && exist.ToString() == "0")
                 {
                     targetBox.Items.Add(new ListItem(li + "-" + Radio1.SelectedValue.ToString()+"", "" + sourceBox.SelectedValue.ToString() + ""));
                 }
@@ -194,10 +194,10 @@ public partial class priretra_product_goods_add05 : System.Web.UI.Page
             string Sqlstr,chaxun;
             DataTable ds;
             string[] Arrays;
-            string zuixin;
+            string itemtext;
             for(int i=0;i<lbRight.Items.Count;i++){
-                zuixin = lbRight.Items[i].Text;
-                Arrays = new string[] { zuixin.Substring(0, zuixin.LastIndexOf("-[")), zuixin.Substring(zuixin.LastIndexOf("-[") + 1) };
+                itemtext = lbRight.Items[i].Text;
+                Arrays = new string[] { itemtext.Substring(0, itemtext.LastIndexOf("-[")), itemtext.Substring(itemtext.LastIndexOf("-[") + 1) };
                 string proids = ToId(lbRight.Items[i].Value.ToString());
                 chaxun = "Select * From DB_Proxian Where ((proid =" + Request.QueryString["pid"].ToString() + " and proids=" + proids + ") or (proid =" + proids + " and proids=" + Request.QueryString["pid"].ToString() + "))";
                 ds = new DataTable();
@@ -226,7 +226,7 @@ public partial class priretra_product_goods_add05 : System.Web.UI.Page
     }
     protected void ImageButton2_Click(object sender, ImageClickEventArgs e)
     {
-        string sflname = "0";
+        string exist = "0";
         string SqlStr = "select * from DB_Shoppro where visible=true and languages=" + info.languages("") + " ";
         if (Request.QueryString["pid"] != null)
         {
@@ -246,16 +246,16 @@ public partial class priretra_product_goods_add05 : System.Web.UI.Page
         {
             foreach (DataRow dr in ds.Rows)
             {
-                sflname = "0";
+                exist = "0";
                 for (int i = 0; i < lbLeft.Items.Count; i++)
                 {
                     if (dr["proid"].ToString() == lbLeft.Items[i].Value.ToString())
                     {
-                        sflname = "1";
+                        exist = "1";
                         break;
                     }
                 }
-                if (sflname.ToString() == "0")
+                if (exist.ToString() == "0")
                 {
                     lbLeft.Items.Add(new ListItem(dr["proname"].ToString(), dr["proid"].ToString()));
                 }

@@ -48,15 +48,15 @@ public partial class priretra_product_goods_add06 : System.Web.UI.Page
         string sql;
         sql = "Select * From DB_Productclass Where parentid =" + parentid + " and languages=" + info.languages("") + " Order By classorder";
 
-        DataTable dr = new DataTable();
-        dr = access.GreatDs(sql).Tables[0];
+        DataTable dt = new DataTable();
+        dt = access.GreatDs(sql).Tables[0];
 
-        if (dr.Rows.Count > 0)
+        if (dt.Rows.Count > 0)
         {
-            foreach (DataRow dr_1 in dr.Rows)
+            foreach (DataRow dr in dt.Rows)
             {
-                this.typeid.Items.Add(new ListItem(space + "" + dr_1["classname"] + "", "" + dr_1["classid"] + ""));
-                Display(dr_1["classid"].ToString(), "|-" + space);
+                this.typeid.Items.Add(new ListItem(space + "" + dr["classname"] + "", "" + dr["classid"] + ""));
+                Display(dr["classid"].ToString(), "|-" + space);
             }
         }
     }
@@ -78,7 +78,7 @@ public partial class priretra_product_goods_add06 : System.Web.UI.Page
 
     protected void ImageButton2_Click(object sender, ImageClickEventArgs e)
     {
-        string ok = "0";
+        string exist = "0";
         string sql = "select * from DB_Shoppro where visible=true and languages=" + info.languages("") + " ";
         if (Request.QueryString["pid"] != null)
         {
@@ -101,17 +101,17 @@ public partial class priretra_product_goods_add06 : System.Web.UI.Page
         {
             foreach (DataRow dr in dt.Rows)
             {
-                ok = "0";
-                //查询出所有的属性，如果已存在，，或者ok设为1,不再添加
+                exist = "0";
+                //查询出所有的属性，如果已存在，，或者exist设为1,不再添加
                 for (int n = 0; n < lbLeft.Items.Count; n++)
                 {
                     if (dr["proid"].ToString() == lbLeft.Items[n].Value.ToString())
                     {
-                        ok = "1";
+                        exist = "1";
                         break;
                     }
                 }
-                if (ok.ToString() == "0")
+                if (exist.ToString() == "0")
                 {
                     lbLeft.Items.Add(new ListItem(dr["proname"].ToString(), dr["proid"].ToString()));
                 }
@@ -128,20 +128,20 @@ public partial class priretra_product_goods_add06 : System.Web.UI.Page
 
     private void AddItemFromSourceListBox(ListBox sourceBox, ListBox targetBox)
     {
-        string ok = "0";
-        //判断有没有添加过，，添加过ok设为1,不再添加
+        string exist = "0";
+        //判断有没有添加过，，添加过exist设为1,不再添加
         foreach (ListItem lb2 in targetBox.Items)
         {
             if (sourceBox.SelectedValue.ToString() == lb2.Value.ToString())
             {
-                ok = "1";
+                exist = "1";
                 break;
             }
         }
 
         foreach (ListItem lb in sourceBox.Items)
         {
-            if (lb.Selected && !targetBox.Items.Contains(lb) && ok.ToString() == "0")
+            if (lb.Selected && !targetBox.Items.Contains(lb) && exist.ToString() == "0")
             {
                 targetBox.Items.Add(new ListItem("" + lb + "-[" + price.Value.ToString() + "]", "" + sourceBox.SelectedValue.ToString() + ""));
             }
@@ -190,21 +190,20 @@ public partial class priretra_product_goods_add06 : System.Web.UI.Page
         {
             string strSql;
             string price = "";
-            string jiage;
+            string itemtext;
             string[] temp2;
             for (int i = 0; i < lbRight.Items.Count; i++)
             {
-                jiage = lbRight.Items[i].Text;
-                string tem = jiage.ToString();
-                int separator = tem.LastIndexOf("-[");
-                temp2 = new string[] { tem.Substring(0, separator), tem.Substring(separator + 1) };
+                itemtext = lbRight.Items[i].Text;
+                int separator = itemtext.LastIndexOf("-[");
+                temp2 = new string[] { itemtext.Substring(0, separator), itemtext.Substring(separator + 1) };
                 price = temp2[1].ToString().Trim().Replace("[", "").Replace("]", "");
                 strSql = "Select * From DB_Propei Where proid =" + SqlNumber(Request.QueryString["pid"].ToString()) + " and proids=" + lbRight.Items[i].Value.ToString() + "";
-                DataTable dr = new DataTable();
-                dr = access.GreatDs(strSql).Tables[0];
-                if (dr.Rows.Count > 0)
+                DataTable dt = new DataTable();
+                dt = access.GreatDs(strSql).Tables[0];
+                if (dt.Rows.Count > 0)
                 {
-                    sql = "delete from DB_Propei where propeiid=" + dr.Rows[0]["propeiid"].ToString() + "";
+                    sql = "delete from DB_Propei where propeiid=" + dt.Rows[0]["propeiid"].ToString() + "";
                     access.DoSql(sql);
 
                 }

@@ -33,11 +33,11 @@ public partial class priretra_product_goods_add07 : System.Web.UI.Page
             foreach (DataRow r in dt.Rows)
             {
                 string sq = "select top 1 * from DB_News where newsid=" + r["newsid"].ToString();
-                DataTable dr = new DataTable();
-                dr = access.GreatDs(sq).Tables[0];
-                if (dr.Rows.Count > 0)
+                DataTable dtnews = new DataTable();
+                dtnews = access.GreatDs(sq).Tables[0];
+                if (dtnews.Rows.Count > 0)
                 {
-                    lbRight.Items.Add(new ListItem(dr.Rows[0]["newsname"].ToString() + "", r["newsid"].ToString()));
+                    lbRight.Items.Add(new ListItem(dtnews.Rows[0]["newsname"].ToString() + "", r["newsid"].ToString()));
                 }
             }
         }
@@ -59,22 +59,22 @@ public partial class priretra_product_goods_add07 : System.Web.UI.Page
             AddItemFromSourceListBox(lbLeft, lbRight, flag);
         }
     }
-    private void AddItemFromSourceListBox(ListBox sourceBox, ListBox targetBox, String aa)
+    private void AddItemFromSourceListBox(ListBox sourceBox, ListBox targetBox, String flag)
     {
-        string gg = "0";
+        string exist = "0";
         foreach (ListItem item in targetBox.Items)
         {
             if (sourceBox.SelectedValue.ToString() == item.Value.ToString())
             {
-                gg = "1";
+                exist = "1";
                 break;
             }
         }
-        if (aa.ToString() == "1")
+        if (flag.ToString() == "1")
         {
             foreach (ListItem item in sourceBox.Items)
             {
-                if (item.Selected && !targetBox.Items.Contains(item) && gg.ToString() == "0")
+                if (item.Selected && !targetBox.Items.Contains(item) && exist.ToString() == "0")
                 {
                     targetBox.Items.Add(new ListItem(item.Text, "" + sourceBox.SelectedValue.ToString() + ""));
                 }
@@ -150,7 +150,7 @@ public partial class priretra_product_goods_add07 : System.Web.UI.Page
     protected void ImageButton2_Click(object sender, ImageClickEventArgs e)
     {
         
-        string fe = "0";
+        string exist = "0";
         string sqls = "select * from DB_News where visible=true and languages=" + info.languages("") + " ";
         if (re.replace(keyname.Value.ToString()) != "")
         {
@@ -162,16 +162,16 @@ public partial class priretra_product_goods_add07 : System.Web.UI.Page
         {
             foreach (DataRow r in dts.Rows)
             {
-                fe = "0";
+                exist = "0";
                 for (int a = 0; a < lbLeft.Items.Count; a++)
                 {
                     if (r["newsid"].ToString() == lbLeft.Items[a].Value.ToString())
                     {
-                        fe = "1";
+                        exist = "1";
                         break;
                     }
                 }
-                if (fe.ToString() == "0")
+                if (exist.ToString() == "0")
                 {
                     lbLeft.Items.Add(new ListItem(r["newsname"].ToString(), r["newsid"].ToString()));
                 }

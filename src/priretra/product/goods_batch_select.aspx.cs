@@ -51,33 +51,24 @@ public partial class priretra_product_goods_batch_select : System.Web.UI.Page
     }
     protected void btnToRight_Click(object sender, EventArgs e)
     {
-        string strSql = "1";
+        string flag = "1";
         if (lbLeft.SelectedItem != null)
         {
-            AddItemFromSourceListBox(lbLeft, lbRight, strSql);
+            AddItemFromSourceListBox(lbLeft, lbRight, flag);
         }
     }
     protected void btnToAllRight_Click(object sender, EventArgs e)
     {
-        string strSql = "";
+        string flag = "";
         if (lbLeft.Items.Count > 0)
         {
-            AddItemFromSourceListBox(lbLeft, lbRight, strSql);
+            AddItemFromSourceListBox(lbLeft, lbRight, flag);
         }
 
     }
-    private void AddItemFromSourceListBox(ListBox sourceBox, ListBox targetBox,string aa)
+    private void AddItemFromSourceListBox(ListBox sourceBox, ListBox targetBox,string flag)
     {
-        string rqq = "0";
-        foreach (ListItem li in targetBox.Items)
-        {
-            if (sourceBox.SelectedValue.ToString()== li.Value.ToString())
-            {
-                rqq = "1";
-                break;
-            }
-        }
-        if (aa.ToString() == "1")
+        if (flag.ToString() == "1")
         {
             foreach (ListItem li in sourceBox.Items)
             {
@@ -130,7 +121,7 @@ public partial class priretra_product_goods_batch_select : System.Web.UI.Page
     }
     protected void ImageButton2_Click(object sender, ImageClickEventArgs e)
     {
-        string rqq = "0";
+        string exist = "0";
         string strSql = "select * from DB_Shoppro where visible=true and languages=" + info.languages("") + " ";
         if (typeid.SelectedValue.ToString() != "0")
         {
@@ -146,16 +137,16 @@ public partial class priretra_product_goods_batch_select : System.Web.UI.Page
         {
             foreach (DataRow dr in dt.Rows)
             {
-                rqq = "0";
+                exist = "0";
                 for (int i = 0; i < lbLeft.Items.Count; i++)
                 {
                     if (dr["proid"].ToString()== lbLeft.Items[i].Value.ToString())
                     {
-                        rqq = "1";
+                        exist = "1";
                         break;
                     }
                 }
-                if (rqq.ToString() == "0")
+                if (exist.ToString() == "0")
                 {
                     lbLeft.Items.Add(new ListItem(dr["proname"].ToString(), dr["proid"].ToString()));
                 }
