@@ -43,11 +43,11 @@ public partial class priretra_product_brand_add : System.Web.UI.Page
     #region 上传图片
     protected void Button1_Click(object sender, EventArgs e)
     {
-        string ccf;
-        upload upf = new upload();
-        ccf = upf.Up(file1, "../../uploadfile/product/");
-        Response.Write(upf.Resup[Convert.ToInt32(ccf)]);
-        pinpailogo.Text = upf.s;
+        string photoupload;
+        upload up = new upload();
+        photoupload = up.Up(file1, "../../uploadfile/product/");
+        Response.Write(up.Resup[Convert.ToInt32(photoupload)]);
+        pinpailogo.Text = up.s;
     }
     #endregion
 

@@ -107,10 +107,10 @@ public partial class priretra_product_category_add : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
-        string i;
-        upload load = new upload();
-        i = load.Up(file1, "../../uploadfile/product/");
-        Response.Write(load.Resup[Convert.ToInt32(i)]);
-        classpic.Text = load.s;
+        string photoupload;
+        upload up = new upload();
+        photoupload = up.Up(file1, "../../uploadfile/product/");
+        Response.Write(up.Resup[Convert.ToInt32(photoupload)]);
+        classpic.Text = up.s;
     }
 }

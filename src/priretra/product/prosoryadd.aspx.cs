@@ -165,10 +165,10 @@ public partial class priretra_product_prosoryadd : System.Web.UI.Page
             upbind();
         }
         #region 图片上传注册
-        string gettype;
+        string photoupload;
         upload up = new upload();
-        gettype = up.Up(file1, "../../uploadfile/product/");//上传相应路径文件
-        Response.Write(up.Resup[Convert.ToInt32(gettype)]);//返回消息
+        photoupload = up.Up(file1, "../../uploadfile/product/");//上传相应路径文件
+        Response.Write(up.Resup[Convert.ToInt32(photoupload)]);//返回消息
         bigpic.Text = up.s;
         if (CheckBox1.Checked)
         {
@@ -287,10 +287,10 @@ public partial class priretra_product_prosoryadd : System.Web.UI.Page
     {
         if (Request.QueryString["pid"] != null) { upbind(); }
         #region 图片上传注册
-        string gettype;
+        string photoupload;
         upload up = new upload();
-        gettype = up.Up(file2, "../../uploadfile/product/");//上传相应路径文件
-        Response.Write(up.Resup[Convert.ToInt32(gettype)]);//返回消息
+        photoupload = up.Up(file2, "../../uploadfile/product/");//上传相应路径文件
+        Response.Write(up.Resup[Convert.ToInt32(photoupload)]);//返回消息
         smallpic.Text = up.s;
         #endregion
     }
