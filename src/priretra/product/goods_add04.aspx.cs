@@ -56,7 +56,6 @@ public partial class priretra_product_goods_add04 : System.Web.UI.Page
         {
             System.Web.HttpFileCollection uploadfiles = System.Web.HttpContext.Current.Request.Files;
             System.Text.StringBuilder error = new System.Text.StringBuilder("");
-            string noterar = Request.Form["text"];
             string[] note = Request.Form.GetValues("text") ?? new string[0];
 
             long pid;
@@ -88,14 +87,14 @@ public partial class priretra_product_goods_add04 : System.Web.UI.Page
             if (error.Length <= 0)
             {
                 string englishpath = "pic001";
-                string sDate = Server.MapPath("../../uploadfile/PicBase");
+                string sPath = Server.MapPath("../../uploadfile/PicBase");
 
-                sDate = sDate + "\\" + englishpath;
+                sPath = sPath + "\\" + englishpath;
 
 
-                if (!System.IO.Directory.Exists(sDate))
+                if (!System.IO.Directory.Exists(sPath))
                 {
-                    System.IO.Directory.CreateDirectory(sDate);
+                    System.IO.Directory.CreateDirectory(sPath);
                 }
 
 
@@ -124,13 +123,13 @@ public partial class priretra_product_goods_add04 : System.Web.UI.Page
 
                         fl = System.IO.Path.GetExtension(upfile.FileName);
 
-                        string rootpath = sDate + "\\" + filename + fl;
+                        string rootpath = sPath + "\\" + filename + fl;
 
                         upfile.SaveAs(rootpath);
                         subPath = "PicBase\\" + englishpath + "\\" + filename + fl;
                     }
 
-                    if (fl.ToString() != "")
+                    if (fl != "")
                     {
                         AddPicture(subPath, i < note.Length ? note[i] : "", AlbumID);
                     }
@@ -156,9 +155,9 @@ public partial class priretra_product_goods_add04 : System.Web.UI.Page
     private void upcontent(string albumid)
     {
         string sql;
-        string sqlsafe1 = "select * from DB_Shoppic where proid=" + albumid + " order by picid asc";
+        string strsql = "select * from DB_Shoppic where proid=" + albumid + " order by picid asc";
         DataTable dt = new DataTable();
-        dt = access.GreatDs(sqlsafe1).Tables[0];
+        dt = access.GreatDs(strsql).Tables[0];
         if (dt.Rows.Count > 0)
         {
             foreach (DataRow newRow in dt.Rows)
