@@ -105,20 +105,19 @@ public partial class priretra_product_goodsprice : System.Web.UI.Page
             }
             if (proname != "0")
             {
-              string  names = "" + proname.ToString() + "";
-                    long prarr;
-                    long prarr1;
-                    double pricey;
-                    long pricep;
+                    long proprice3;
+                    long proprice1;
+                    double proprice5;
+                    long memberprice;
                     long proid;
-                    string[] tobj = names.Split(',');
-                        for (int i = 0; i <= tobj.Length - 1; i++)
+                    string[] proids = proname.Split(',');
+                        for (int i = 0; i <= proids.Length - 1; i++)
                         {
-						   pricey = Convert.ToDouble(Request.Form["proprice5_" + tobj[i]]);
-                            prarr = Convert.ToInt64(pricey + pricey * Convert.ToSingle(Request.Form["proprice3_" + tobj[i]]) / 100);
-                            prarr1 = Convert.ToInt64(pricey + pricey * Convert.ToSingle(Request.Form["proprice1_" + tobj[i]]) / 100);
-                            long.TryParse(tobj[i], out proid);
-                                    sql = "update DB_Shoppro set proprice5=" + pricey + ", proprice1=" + prarr1 + ",proprice3=" + prarr + ",price1=" + Request.Form["proprice3_" + tobj[i]] + ",price2=" + Request.Form["proprice1_" + tobj[i]] + " where proid=" + proid + "";
+						   proprice5 = Convert.ToDouble(Request.Form["proprice5_" + proids[i]]);
+                            proprice3 = Convert.ToInt64(proprice5 + proprice5 * Convert.ToSingle(Request.Form["proprice3_" + proids[i]]) / 100);
+                            proprice1 = Convert.ToInt64(proprice5 + proprice5 * Convert.ToSingle(Request.Form["proprice1_" + proids[i]]) / 100);
+                            long.TryParse(proids[i], out proid);
+                                    sql = "update DB_Shoppro set proprice5=" + proprice5 + ", proprice1=" + proprice1 + ",proprice3=" + proprice3 + ",price1=" + Request.Form["proprice3_" + proids[i]] + ",price2=" + Request.Form["proprice1_" + proids[i]] + " where proid=" + proid + "";
                                     access.DoSql(sql);
 
                         }
@@ -130,12 +129,12 @@ public partial class priretra_product_goodsprice : System.Web.UI.Page
                     {
                         foreach (DataRow rrow in rdt.Rows)
                         {
-                            for (int i = 0; i <= tobj.Length - 1; i++)
+                            for (int i = 0; i <= proids.Length - 1; i++)
                             {
-                                pricey = Convert.ToDouble(Request.Form["proprice5_" + tobj[i]]);
-                                pricep = Convert.ToInt64(pricey + pricey * Convert.ToSingle(Request.Form["price" + rrow["rankid"].ToString() + "_" + tobj[i]]) / 100);
-                                long.TryParse(tobj[i], out proid);
-                                sql1 = "update DB_Memberprice set price=" + pricep + ",price1=" + Request.Form["price" + rrow["rankid"].ToString() + "_" + tobj[i]] + " where productid=" + proid + " and rankid=" + rrow["rankid"].ToString() + "";
+                                proprice5 = Convert.ToDouble(Request.Form["proprice5_" + proids[i]]);
+                                memberprice = Convert.ToInt64(proprice5 + proprice5 * Convert.ToSingle(Request.Form["price" + rrow["rankid"].ToString() + "_" + proids[i]]) / 100);
+                                long.TryParse(proids[i], out proid);
+                                sql1 = "update DB_Memberprice set price=" + memberprice + ",price1=" + Request.Form["price" + rrow["rankid"].ToString() + "_" + proids[i]] + " where productid=" + proid + " and rankid=" + rrow["rankid"].ToString() + "";
                                 access.DoSql(sql1);
 
                             }
