@@ -55,16 +55,16 @@ public partial class priretra_product_goods_type : System.Web.UI.Page
 
     private void upcontent()
     {
-        string sqlinfo_add;
+        string sqlinfo_up;
         string sql = "select * from DB_Shuxintype where languages=" + info.languages("") + " order by shuxinid asc";
-        System.Data.DataTable marray = new System.Data.DataTable();
-        marray = access.GreatDs(sql).Tables[0];
-        if (marray.Rows.Count > 0)
+        System.Data.DataTable dt = new System.Data.DataTable();
+        dt = access.GreatDs(sql).Tables[0];
+        if (dt.Rows.Count > 0)
         {
-            foreach (System.Data.DataRow myRow1 in marray.Rows)
+            foreach (System.Data.DataRow dr in dt.Rows)
             {
-                sqlinfo_add = "update [DB_Shuxintype] set [shuxiname]='" + (Request.Form["content_" + myRow1["shuxinid"].ToString()] ?? "").Replace("'", "''") + "' where shuxinid=" + myRow1["shuxinid"].ToString() + "";
-                access.DoSql(sqlinfo_add);
+                sqlinfo_up = "update [DB_Shuxintype] set [shuxiname]='" + (Request.Form["content_" + dr["shuxinid"].ToString()] ?? "").Replace("'", "''") + "' where shuxinid=" + dr["shuxinid"].ToString() + "";
+                access.DoSql(sqlinfo_up);
             }
         }
     }
