@@ -234,12 +234,12 @@ public partial class priretra_goods_add : System.Web.UI.Page
 
         switch (mode)
         {
-            case "HW"://指定高宽缩放（可能变形）_
+            case "HW"://指定高宽缩放（可能变形）
                 break;
             case "W"://指定宽，高按比例缩放
                 toheight = originalImage.Height * width / originalImage.Width;
                 break;
-            case "H"://指定高，宽按比例缩_
+            case "H"://指定高，宽按比例缩放
                 towidth = originalImage.Width * height / originalImage.Height;
                 break;
             case "Cut"://指定高宽裁减（不变形）
@@ -262,16 +262,16 @@ public partial class priretra_goods_add : System.Web.UI.Page
                 break;
         }
 
-        //新建一个_ Bitmap
+        //新建一个 Bitmap
         System.Drawing.Image bitmap = new System.Drawing.Bitmap(towidth, toheight);
 
         //新建一个 Graphics
         System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap);
 
-        //设置高质量查值法
+        //设置高质量插值法
         g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.High;
 
-        //设置高质量_
+        //设置高质量，低速度呈现平滑程度
         g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
 
         //清空画布并以透明背景色填充
@@ -284,7 +284,7 @@ public partial class priretra_goods_add : System.Web.UI.Page
 
         try
         {
-            //以jpg格式保存缩略_
+            //以jpg格式保存缩略图
             bitmap.Save(thumbnailPath, System.Drawing.Imaging.ImageFormat.Jpeg);
         }
         catch (System.Exception e)
