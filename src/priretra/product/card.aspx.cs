@@ -110,11 +110,11 @@ public partial class priretra_product_card : System.Web.UI.Page//服务器进程
                     {
                         e.Row.Cells[5].Text = "已使用";
                         string sql = "select * from DB_Member where memberid=" + e.Row.Cells[6].Text.ToString() + "";
-                        System.Data.DataTable hf = new DataTable();
-                        hf = access.GreatDs(sql).Tables[0];
-                        if(hf.Rows.Count>0)
+                        System.Data.DataTable dt = new DataTable();
+                        dt = access.GreatDs(sql).Tables[0];
+                        if(dt.Rows.Count>0)
                          { 
-                         e.Row.Cells[6].Text=hf.Rows[0]["memberlogin"].ToString() ;
+                         e.Row.Cells[6].Text=dt.Rows[0]["memberlogin"].ToString() ;
                          }else
                         { 
                         e.Row.Cells[6].Text = "匿名用户";

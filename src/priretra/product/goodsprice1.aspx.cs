@@ -53,7 +53,7 @@ public partial class priretra_product_goodsprice1 : System.Web.UI.Page
     protected void ImageButton1_Click1(object sender, ImageClickEventArgs e)
     {
         string rank = re.replace(selectList1.SelectedValue.ToString());
-        string lvshang = re.replace(selectList2.SelectedValue.ToString());
+        string direction = re.replace(selectList2.SelectedValue.ToString());
         string SqlStr = "select * from DB_Shoppro where visible=true";
         if (typeid.SelectedValue.ToString() != "0")
         {
@@ -68,7 +68,7 @@ public partial class priretra_product_goodsprice1 : System.Web.UI.Page
             {
                 if (rank.ToString() == "-1")
                 {
-                    if (lvshang.ToString() == "0")
+                    if (direction.ToString() == "0")
                     {
                         Sqlstr = "update DB_Shoppro set proprice3=proprice3+(proprice3*(" + Convert.ToSingle(price.Text) + ")/100) where proid=" + dr["proid"].ToString() + "";
                     }
@@ -79,7 +79,7 @@ public partial class priretra_product_goodsprice1 : System.Web.UI.Page
                 }
                 else if (rank.ToString() == "0")
                 {
-                    if (lvshang.ToString() == "0")
+                    if (direction.ToString() == "0")
                     {
                         Sqlstr = "update DB_Shoppro set proprice1=proprice1+(proprice1*(" + Convert.ToSingle(price.Text) + ")/100) where proid=" + dr["proid"].ToString() + "";
                     }
@@ -90,7 +90,7 @@ public partial class priretra_product_goodsprice1 : System.Web.UI.Page
                 }
                 else
                 {
-                    if (lvshang.ToString() == "0")
+                    if (direction.ToString() == "0")
                     {
                         Sqlstr = "update DB_Memberprice set price=price+(price*(" + Convert.ToSingle(price.Text) + ")/100) where productid=" + dr["proid"].ToString() + " and rankid=" + ToId(rank.ToString()) + "";
                     }
