@@ -30,7 +30,7 @@ public partial class priretra_product_prosoryadd : System.Web.UI.Page
     /// </summary>
     protected string imageName;
     /// <summary>
-    /// Thumbnail callback.
+    /// 缩略图回调
     /// </summary>
     private System.Drawing.Image.GetThumbnailImageAbort callb;
     #endregion
