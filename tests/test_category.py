@@ -45,6 +45,8 @@ def test_add_category_with_picture(site):
     assert site.db("select parentid, classname, classorder, visible, ishead, classkey, classpcs, classcontent, classpic "
                    "from DB_Productclass where classname='手机'") == [(267, "手机", 5, 1, 1, "k", "20", "<p>介绍</p>", pic)]
     assert site.db("select amount from DB_Productclass where classid=267") == [(1,)]
+    page = b.submit(b.get("product/category_add.aspx?cid=269"), {}, click="Button1")  # 修改时没选文件，原图不丢
+    assert site.alerts(page)[0] == "请选择要上传的文件!" and dict(Form(page.text).fields)["classpic"] == pic
 
 
 def test_edit_moves_category_and_amounts_follow(site):
@@ -57,6 +59,8 @@ def test_edit_moves_category_and_amounts_follow(site):
     assert site.alerts(r) == ["产品类别修改成功"]
     assert site.db("select parentid, classname, visible from DB_Productclass where classid=?", cid) == [(268, "耳麦", 0)]
     assert site.db("select classid, amount from DB_Productclass where classid in (267, 268)") == [(267, 0), (268, 1)]
+    b.submit(b.get("product/category_add.aspx?cid=%d" % cid), {"typeidc": "0"}, click="ImageButton1")  # 移到顶级，原上级减一
+    assert site.db("select classid, parentid, amount from DB_Productclass") == [(267, 0, 0), (268, 0, 0), (cid, 0, 0)]
 
 
 def test_top_level_category_saved_through_its_edit_page(site):
@@ -74,14 +78,18 @@ def test_toggle_remove_and_reorder(site):
     site.exec("insert into DB_Productclass (classid, parentid, classname) values (301, 300, 'b')")
     site.exec("insert into DB_Productclass (classid, parentid, classname) values (302, 267, 'c')")
     site.exec("insert into DB_Product (productid, typeid) values (1, 301)")
+    site.exec("update DB_Productclass set amount=2 where classid=267")
     b = site.login()
     b.get("product/category.aspx?action=yess&cid=302")
     assert site.db("select visible from DB_Productclass where classid=302") == [(0,)]
     b.get("product/category.aspx?action=noo&cid=302")
     assert site.db("select visible from DB_Productclass where classid=302") == [(1,)]
+    r = b.submit(b.get("product/category.aspx"), {"chk": ["0", "302", "300"], "order_302": "9", "order_300": ""}, click="ImageButton1")
+    assert site.alerts(r) == ["排序须为数字!"] and site.db("select classorder from DB_Productclass where classid=302") == [(0,)]
     r = b.submit(b.get("product/category.aspx"), {"chk": ["0", "302"], "order_302": "9", "order_300": "7"}, click="ImageButton1")
     assert site.alerts(r) == ["更新成功!"]
     assert site.db("select classid, classorder from DB_Productclass where classid in (300, 302)") == [(300, 0), (302, 9)]
     b.get("product/category.aspx?action=del&cid=300")
     assert site.db("select classid from DB_Productclass where classid between 300 and 302") == [(302,)]
     assert site.db("select count(*) from DB_Product") == [(0,)]
+    assert site.db("select amount from DB_Productclass where classid=267") == [(1,)]

@@ -92,6 +92,8 @@ public partial class priretra_product_category : System.Web.UI.Page
                 strid += re.returntype("", Convert.ToInt32(Request.QueryString["cid"]).ToString(), info.languages(""));
                 if (Request.QueryString["action"].ToString() == "del")
                 {
+                    sql1 = "update DB_Productclass set amount=amount-1 where classid in (select parentid from DB_Productclass where classid=" + Convert.ToInt32(Request.QueryString["cid"]) + ")";
+                    access.DoSql(sql1);
                     sql1 = "delete From DB_Productclass Where classid in (" + strid + ")";
                     access.DoSql(sql1);
                     sql1 = "delete From DB_Product Where typeid in (" + strid + ")";
@@ -133,6 +135,15 @@ public partial class priretra_product_category : System.Web.UI.Page
             string[] idc;
             Char[] idc1 = { ',' };
             idc = idstr.Split(idc1);
+            for (int i = 0; i <= idc.Length - 1; i++)
+            {
+                int n;
+                if (idc[i].ToString() != "0" && !int.TryParse(Request.Form["order_" + idc[i]], out n))
+                {
+                    Response.Write("<script language=javascript>alert('排序须为数字!');history.back();</script>");
+                    Response.End();
+                }
+            }
             for (int i = 0; i <= idc.Length - 1; i++)
             {
                 if (idc[i].ToString() != "0")

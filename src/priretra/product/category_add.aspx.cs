@@ -67,7 +67,7 @@ public partial class priretra_product_category_add : System.Web.UI.Page
         {
             classtypeid = "0";
         }
-        if (classtypeid.ToString() != "0")
+        if (classtypeid.ToString() != "0" || Request.QueryString["cid"] != null)
         {
             string sql;
             if (Request.QueryString["cid"] != null)
@@ -111,6 +111,9 @@ public partial class priretra_product_category_add : System.Web.UI.Page
         upload up = new upload();
         photoupload = up.Up(file1, "../../uploadfile/product/");
         Response.Write(up.Resup[Convert.ToInt32(photoupload)]);
-        classpic.Text = up.s;
+        if (photoupload == "0")
+        {
+            classpic.Text = up.s;
+        }
     }
 }
