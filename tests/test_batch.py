@@ -52,14 +52,20 @@ def test_batch_edit_individual(site):
     page = b.get("product/goods_batch_select_add.aspx?pid=0,1,2")
     assert "商品1" in page.text and "商品2" in page.text and "商品3" not in page.text
     assert "name='proprice2_1_2' runat='server' size='2'" in page.text and "<option value='1' selected>华为" in page.text
+    assert page.text.count("<tr><td>商品") == 2  # 每个商品一行
     r = b.submit(page, {"proprice5_1": "80", "proprice1_1": "99.5", "proprice2_1_1": "90", "proprice2_1_2": "85",
                         "proscore1_1": "3", "proscore2_1": "4", "proku1_1": "7", "propinpai_1": "2",
                         "proprice5_2": "abc", "proprice1_2": "1"}, click="ImageButton2")
-    assert site.alerts(r) == ["更新成功！"] and "goods_batch_select.aspx" in r.text
+    assert site.alerts(r) == ["商品编号2的价格、积分或库存不是数字，未能全部保存！"]
     assert site.db("select proid, proprice5, proprice1, proscore1, proscore2, proku1, propinpai from DB_Shoppro where proid<3 order by proid") == \
         [(1, 80, 99.5, 3, 4, 7, 2), (2, 100, 110, 0, 0, 10, 2)]
     assert site.db("select productid, price from DB_Memberprice where productid<3 order by productid, rankid") == \
         [(1, 90), (1, 85), (2, 100), (2, 100)]
+    r = b.submit(page, {"proprice5_2": "95", "proprice2_2_1": ""}, click="ImageButton2")
+    assert site.alerts(r) == ["商品编号2的价格、积分或库存不是数字，未能全部保存！"]
+    r = b.submit(page, {"proprice5_2": "95"}, click="ImageButton2")
+    assert site.alerts(r) == ["更新成功！"] and "goods_batch_select.aspx" in r.text
+    assert site.db("select proprice5 from DB_Shoppro where proid=2") == [(95,)]
 
 
 def test_batch_edit_uniform(site):

@@ -56,9 +56,9 @@ public class priretra_product_goods_batch_select_add : System.Web.UI.Page
             dt1 = access.GreatDs(SQL1).Tables[0];
             if (dt1.Rows.Count > 0)
             {
-                Labelcontent.Text += "<tr>";
                 foreach (DataRow dr1 in dt1.Rows)
                 {
+                    Labelcontent.Text += "<tr>";
                     Labelcontent.Text += "<td>" + dr1["proname"].ToString() + "</td>";
                     Labelcontent.Text += "<td><input id='proprice5_" + dr1["proid"].ToString() + "' value='" + dr1["proprice5"].ToString() + "' name='proprice5_" + dr1["proid"].ToString() + "' runat='server' size='2' /></td>";
                     Labelcontent.Text += "<td><input id='proprice1_" + dr1["proid"].ToString() + "' value='" + dr1["proprice1"].ToString() + "' name='proprice1_" + dr1["proid"].ToString() + "' runat='server' size='2' /></td>";
@@ -111,7 +111,8 @@ public class priretra_product_goods_batch_select_add : System.Web.UI.Page
                 {
                     if (!IsNum(Request.Form["proprice5_" + arr[b]]) || !IsNum(Request.Form["proprice1_" + arr[b]]) || !IsNum(Request.Form["proscore1_" + arr[b]]) || !IsNum(Request.Form["proscore2_" + arr[b]]) || !IsNum(Request.Form["proku1_" + arr[b]]) || !IsNum(Request.Form["propinpai_" + arr[b]]))
                     {
-                        continue;
+                        Response.Write("<script language='javascript'>alert('商品编号" + arr[b] + "的价格、积分或库存不是数字，未能全部保存！');history.back();</script>");
+                        Response.End();
                     }
                     string SQL = "update DB_Shoppro set proprice5=" + Request.Form["proprice5_" + arr[b]] + ",proprice1=" + Request.Form["proprice1_" + arr[b]] + ",proscore1=" + Request.Form["proscore1_" + arr[b]] + ",proscore2=" + Request.Form["proscore2_" + arr[b]] + ",proku1=" + Request.Form["proku1_" + arr[b]] + ",propinpai=" + Request.Form["propinpai_" + arr[b]] + " where proid=" + arr[b] + "";
                     access.DoSql(SQL);
@@ -126,6 +127,11 @@ public class priretra_product_goods_batch_select_add : System.Web.UI.Page
                             {
                                 SQL = "update DB_memberprice set [price]=" + Request.Form["proprice2_" + arr[b] + "_" + dr["rankid"].ToString()] + " where rankid=" + dr["rankid"].ToString() + " and productid=" + arr[b] + "";
                                 access.DoSql(SQL);
+                            }
+                            else
+                            {
+                                Response.Write("<script language='javascript'>alert('商品编号" + arr[b] + "的价格、积分或库存不是数字，未能全部保存！');history.back();</script>");
+                                Response.End();
                             }
                         }
                     }
