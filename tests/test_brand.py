@@ -26,6 +26,8 @@ def test_add_brand_with_logo_then_edit(site):
     fields = dict(Form(page.text).fields)
     assert fields["pinpainame"] == "华为" and fields["pinpailogo"] == logo and fields["pinpaiorder"] == "3"
     assert fields["pinpaicontent"].strip("\r\n") == content
+    page = b.submit(page, {}, click="Button1")  # 没选文件：提示，原标志不丢
+    assert site.alerts(page)[0] == "请选择要上传的文件!" and dict(Form(page.text).fields)["pinpailogo"] == logo
     # 浏览器去掉 textarea 开头的换行，表单解析器不去，这里按浏览器提交
     r = b.submit(page, {"pinpainame": "华为2", "CheckBox1": None, "pinpaicontent": content}, click="ImageButton1")
     assert site.alerts(r) == ["商品品牌修改成功"]

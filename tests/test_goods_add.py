@@ -30,16 +30,20 @@ def test_add_product_lands_on_its_page(site):
     r = b.submit(r, {}, click="Button2", files={"file2": ("s.gif", b"GIF89a", "image/gif")})
     small = value(r, "smallpic")
     assert site.alerts(r)[0] == "上传成功!" and (site.root / "uploadfile/product" / small).exists()
+    r = b.submit(r, {}, click="Button2")  # 没选文件：提示，已传的图不丢
+    assert site.alerts(r)[0] == "请选择要上传的文件!" and value(r, "smallpic") == small
+    r = b.submit(r, {"CheckBox1": "on", "bigpic": "b.jpg"}, click="Button1")  # 也不生成缩略图
+    assert site.alerts(r)[0] == "请选择要上传的文件!" and (value(r, "bigpic"), value(r, "smallpic")) == ("b.jpg", small)
     r = b.submit(r, {"proname": "手机", "procode": "", "typeid": "300", "propinpai": "5", "proprice5": "120", "proprice1": "100",
                      "proprice3": "70", "proscore1": "3", "proprice2_1": "-1", "proprice2_2": "80", "iscuxao": "on", "proprice4": "88",
-                     "prodate1": "2024-01-01", "prodate2": "2024-02-01", "promsg": "新款", "text": ["红", "蓝", ""], "textprice": ["1", "2", ""]},
+                     "prodate1": "2024-01-01", "prodate2": "2024-02-01", "promsg": "新款", "text": ["红,白", "蓝", ""], "textprice": ["1", "2", ""]},
                  click="ImageButton1")
     assert site.alerts(r) == ["产品信息添加成功"] and "goods_add.aspx?pid=1'" in r.text
     assert site.db("select proname, procode, typeid, propinpai, proprice5, proprice1, proprice3, proscore1, iscuxao, proprice4, prodate1, "
                    "propic2, promsg, spe, proku1, visible from DB_Shoppro") == [
         ("手机", "SP00001", 300, 5, 120, 100, 70, 3, 1, 88, "2024-01-01", small, "新款", 1, 100, 1)]
     assert site.db("select rankid, price from DB_Memberprice where productid=1 order by rankid") == [(1, 95), (2, 80)]
-    assert site.db("select spename, speprice from DB_Spe where proid=1") == [("红", 1), ("蓝", 2)]
+    assert site.db("select spename, speprice from DB_Spe where proid=1") == [("红,白", 1), ("蓝", 2)]
     r = b.follow(r)
     assert value(r, "proname") == "手机" and value(r, "procode") == "SP00001" and value(r, "smallpic") == small
     assert value(r, "proprice2_1") == "95" and value(r, "proprice2_2") == "80" and value(r, "content_2") == "蓝"

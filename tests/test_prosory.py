@@ -52,23 +52,23 @@ def test_edit_accessory_specs_and_prices(site):
     categories(site)
     b = site.login()
     b.submit(b.get("product/prosoryadd.aspx"), {"proname": "耳机A", "typeid": "301", "proprice1": "100",
-                                                "text": "红,黑", "textprice": "5,6"}, click="ImageButton1")
+                                                "text": "红,黑", "textprice": "5"}, click="ImageButton1")
     page = b.get("product/prosoryadd.aspx?pid=1")
     assert 'value="耳机A"' in page.text and '<option selected="selected" value="301">' in page.text
-    assert "name='content_1' value='红'" in page.text and "name='proprice2_1' value='95'" in page.text
+    assert "name='content_1' value='红,黑'" in page.text and "name='proprice2_1' value='95'" in page.text
     r = b.submit(page, {"proname": "耳机B", "proprice1": "200", "proprice2_1": "-1", "proprice2_2": "150",
                         "content_1": "蓝", "price_1": "7", "text": "绿", "textprice": "9"}, click="ImageButton1")
     assert site.alerts(r) == ["配件信息修改成功"] and "prosory.aspx" in r.text
     assert site.db("select proname, proprice1, procode, protype, spe from DB_Shoppro") == [("耳机B", 200, "SP00001", 1, 1)]
     assert site.db("select rankid, price from DB_Memberprice where productid=1 order by rankid") == [(1, 190), (2, 150)]
-    assert site.db("select speid, spename, speprice from DB_Spe order by speid") == [(1, "蓝", 7), (2, "黑", 6), (3, "绿", 9)]
+    assert site.db("select speid, spename, speprice from DB_Spe order by speid") == [(1, "蓝", 7), (2, "绿", 9)]
     # [-] 去掉一个规格，回到编辑页
     r = b.get("product/prosoryadd.aspx?sid=2&pid=1&action=del")
     assert "prosoryadd.aspx?pid=1" in r.text
-    assert site.db("select speid from DB_Spe order by speid") == [(1,), (3,)]
+    assert site.db("select speid from DB_Spe order by speid") == [(1,)]
     b.submit(b.get("product/prosoryadd.aspx?pid=1"), {"content_1": "8' 蓝"}, click="ImageButton1")  # 名字带单引号，再存一次不丢
     b.submit(b.get("product/prosoryadd.aspx?pid=1"), click="ImageButton1")
-    assert site.db("select spename from DB_Spe order by speid") == [("8' 蓝",), ("绿",)]
+    assert site.db("select spename from DB_Spe order by speid") == [("8' 蓝",)]
 
 
 def test_upload_picture_with_auto_thumbnail_while_editing(site):
@@ -83,6 +83,10 @@ def test_upload_picture_with_auto_thumbnail_while_editing(site):
     assert (folder / big).exists() and (folder / ("small" + big)).read_bytes()[:2] == b"\xff\xd8"
     b.submit(page, {}, click="ImageButton1")
     assert site.db("select propic1, propic2 from DB_Shoppro") == [(big, "small" + big)]
+    for button in ("Button1", "Button2"):  # 没选文件：只提示，不生成缩略图，原图不丢
+        page = b.submit(b.get("product/prosoryadd.aspx?pid=1"), {"CheckBox1": "on"}, click=button)
+        assert site.alerts(page)[0] == "请选择要上传的文件!" and 'value="%s" name="bigpic"' % big in page.text
+        assert 'value="small%s" name="smallpic"' % big in page.text
     assert site.db("select spename from DB_Spe") == [("红",)]
 
 

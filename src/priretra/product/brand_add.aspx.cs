@@ -47,7 +47,10 @@ public partial class priretra_product_brand_add : System.Web.UI.Page
         upload up = new upload();
         photoupload = up.Up(file1, "../../uploadfile/product/");
         Response.Write(up.Resup[Convert.ToInt32(photoupload)]);
-        pinpailogo.Text = up.s;
+        if (photoupload == "0")
+        {
+            pinpailogo.Text = up.s;
+        }
     }
     #endregion
 

@@ -187,9 +187,12 @@ public partial class priretra_goods_add : System.Web.UI.Page
         upload up = new upload();
         photoupload = up.Up(file1, "../../uploadfile/product/");
         Response.Write(up.Resup[Convert.ToInt32(photoupload)]);
-        bigpic.Text = up.s; //这个主图片所在的文本框的值
+        if (photoupload == "0")
+        {
+            bigpic.Text = up.s; //这个主图片所在的文本框的值
+        }
         //小图片自动生成
-        if (CheckBox1.Checked == true)
+        if (CheckBox1.Checked == true && photoupload == "0")
         {
             //自动生成缩略图
             imageName = up.s;
@@ -310,7 +313,10 @@ public partial class priretra_goods_add : System.Web.UI.Page
         upload up = new upload();
         photoupload2 = up.Up(file2, "../../uploadfile/product/");
         Response.Write(up.Resup[Convert.ToInt32(photoupload2)]);
-        smallpic.Text = up.s;
+        if (photoupload2 == "0")
+        {
+            smallpic.Text = up.s;
+        }
     }
 
     #endregion
@@ -374,10 +380,8 @@ public partial class priretra_goods_add : System.Web.UI.Page
         }
         #region "添加,更新会员价格"
 
-        string str = Request.Form["text"];//规格名称
-        strval = str.Split(',');//转换成数组,规格名称
-        string strprice = Request.Form["textprice"];//规格价格
-        strpr = strprice.Split(',');//规格价格
+        strval = Request.Form.GetValues("text");//规格名称，每个输入框一项
+        strpr = Request.Form.GetValues("textprice");//规格价格，与名称一一对应
         strSql = "select * from DB_memberank order by rankid asc";
         dt2 = new System.Data.DataTable();
         dt2 = access.GreatDs(strSql).Tables[0];

@@ -169,8 +169,11 @@ public partial class priretra_product_prosoryadd : System.Web.UI.Page
         upload up = new upload();
         photoupload = up.Up(file1, "../../uploadfile/product/");//上传相应路径文件
         Response.Write(up.Resup[Convert.ToInt32(photoupload)]);//返回消息
-        bigpic.Text = up.s;
-        if (CheckBox1.Checked)
+        if (photoupload == "0")
+        {
+            bigpic.Text = up.s;
+        }
+        if (CheckBox1.Checked && photoupload == "0")
         {
             imageName = up.s;
             string strpath = Server.MapPath("../../uploadfile/product");
@@ -291,7 +294,10 @@ public partial class priretra_product_prosoryadd : System.Web.UI.Page
         upload up = new upload();
         photoupload = up.Up(file2, "../../uploadfile/product/");//上传相应路径文件
         Response.Write(up.Resup[Convert.ToInt32(photoupload)]);//返回消息
-        smallpic.Text = up.s;
+        if (photoupload == "0")
+        {
+            smallpic.Text = up.s;
+        }
         #endregion
     }
     protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
@@ -351,10 +357,8 @@ public partial class priretra_product_prosoryadd : System.Web.UI.Page
         string str1;
         string[] strval;
         string[] strpr;
-        string strname = Request.Form["text"];
-        strval = strname.Split(',');
-        string strprice = Request.Form["textprice"];
-        strpr = strprice.Split(',');
+        strval = Request.Form.GetValues("text");
+        strpr = Request.Form.GetValues("textprice");
         str = "select * from DB_memberank order by rankid asc";
         DataTable dt1 = new DataTable();
         dt1 = access.GreatDs(str).Tables[0];
