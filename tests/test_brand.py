@@ -69,6 +69,9 @@ def test_list_order_and_delete_ticked(site):
     r = b.submit(page, {row % 2 + "CheckBox1": "on", row % 2 + "TextBox1": "9",
                         row % 3 + "CheckBox1": "on", row % 3 + "TextBox1": "abc",
                         row % 4 + "TextBox1": "7"}, click="ImageButton2")
+    assert site.alerts(r) == ["排序必须是数字!"] and site.db("select pinpaiorder from DB_Pinpai where pinpaiid=1") == [(1,)]
+    r = b.submit(page, {row % 2 + "CheckBox1": "on", row % 2 + "TextBox1": "9", row % 3 + "TextBox1": "abc",
+                        row % 4 + "TextBox1": "7"}, click="ImageButton2")
     assert site.alerts(r) == ["更新成功!"]
     assert site.db("select pinpaiorder from DB_Pinpai order by pinpaiid") == [(9,), (2,), (3,)]
     page = b.get("product/brand.aspx")

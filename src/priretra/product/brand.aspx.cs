@@ -152,6 +152,15 @@ public partial class priretra_brand : System.Web.UI.Page
     {
         for (int i = 0; i <= GridView1.Rows.Count - 1; i++)
         {
+            int n;
+            if (((CheckBox)GridView1.Rows[i].FindControl("CheckBox1")).Checked && !int.TryParse(re.replace(((TextBox)GridView1.Rows[i].FindControl("TextBox1")).Text), out n))
+            {
+                Response.Write("<script language=javascript>alert('排序必须是数字!');history.back();</script>");
+                Response.End();
+            }
+        }
+        for (int i = 0; i <= GridView1.Rows.Count - 1; i++)
+        {
             CheckBox cb = (CheckBox)GridView1.Rows[i].FindControl("CheckBox1");
             TextBox tb = (TextBox)GridView1.Rows[i].FindControl("TextBox1");
             int pinpaiorder;
